@@ -122,7 +122,7 @@ namespace TPControls
 				AddTabPage(name, page);
 			
 				// panel control
-				if( m_pages.Count == 1 && m_pageMode == PageMode.FULLSCREEN)
+				if( m_pages.Count == 1 && m_pageMode == PageMode.SINGLEPAGE)
 				{
 					m_panel.Controls.Add(page);
 				}
@@ -156,7 +156,7 @@ namespace TPControls
 				{
 					// changing the SelectIndex
 					m_tabControl.SelectedIndex = pageNo;
-				}else if( m_pageMode == PageMode.FULLSCREEN ){
+				}else if( m_pageMode == PageMode.SINGLEPAGE ){
 					
 					//'fullscreen'
 					foreach(PageHolder page in m_pages)

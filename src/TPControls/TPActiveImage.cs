@@ -140,7 +140,7 @@ namespace TPControls
                 {
                     Invoke(new NewImageInPictureBox(ShowNewPicInBox), m_bitmapOff);
                 }
-                else if ((digitalState == StateDigital.NONE) && (m_bitmapImage != null))
+                else if ((digitalState == StateDigital.UNKNOWN) && (m_bitmapImage != null))
                 {
                     Invoke(new NewImageInPictureBox(ShowNewPicInBox), m_bitmapImage);
                 }

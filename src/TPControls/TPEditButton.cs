@@ -385,12 +385,11 @@ namespace TPControls
                         }
                     case (uint)Constants.C_AnalinkSettingType.rtc:
                         {
-                            RealTimeSelectFormV2 realTimeSelectForm = new RealTimeSelectFormV2(2, 0, false, m_SourceSignal.AnalinkValue, Text);
+                            RealTimeSelectForm realTimeSelectForm = new RealTimeSelectForm(2, 0, false, m_SourceSignal.AnalinkValue, Text);
 
-                            realTimeSelectForm.ShowDialog();
-                            if (realTimeSelectForm.toChange)
+                            if (realTimeSelectForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                             {
-                                m_targetSignal.AnalinkValue = realTimeSelectForm.newValue;
+                                m_targetSignal.AnalinkValue = realTimeSelectForm.SelectedValue;
                             }
                             break;
                         }
