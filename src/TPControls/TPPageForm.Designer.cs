@@ -74,7 +74,7 @@ namespace TPControls
             this.lbl_ControllerTime.DoubleClickEnabled = true;
             this.lbl_ControllerTime.ForeColor = System.Drawing.Color.RoyalBlue;
             this.lbl_ControllerTime.Name = "lbl_ControllerTime";
-            this.lbl_ControllerTime.Size = new System.Drawing.Size(198, 17);
+            this.lbl_ControllerTime.Size = new System.Drawing.Size(300, 17);
             this.lbl_ControllerTime.Text = "Controller Time";
             this.lbl_ControllerTime.DoubleClick += new System.EventHandler(this.lbl_ControllerTime_DoubleClick);
             // 

@@ -111,7 +111,7 @@ namespace TPDataHolder
                             {
                                 lstImgPaths.Add(dd.PageBackImg);
                             }
-                            dd.PageBackImg = Util.Directories.AppConfPath + "\\" + dd.PageBackImg;
+                            dd.PageBackImg = System.IO.Path.Combine(Util.Directories.AppConfPath, dd.PageBackImg);
                         }
                         foreach (MGObject md in dd.LstObjects)
                         {

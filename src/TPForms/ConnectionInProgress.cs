@@ -19,6 +19,8 @@ namespace TPForms
         public void CloseConnectionWait()
         {
             Close();
+            // Mono ignores Close while another form is modal; Dispose takes the window down.
+            Dispose();
         }
 
         #region Windows Form Designer generated code

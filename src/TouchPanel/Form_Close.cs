@@ -56,9 +56,8 @@ namespace TouchPanel
 			string AppPath = assembly.Location;
 			string DirPath;
 
-			// The path is lowercased before replacing, so the executable name matches in any case.
-			// The result is the "conf" folder next to the executable.
-			DirPath = assembly.Location.ToLower().Replace("touchpanel.exe", "") + "conf";
+			// The Conf folder next to the executable.
+			DirPath = Util.Directories.AppConfPath;
 
 			if (System.IO.Directory.Exists(DirPath))
 			{

@@ -176,7 +176,7 @@ namespace TouchPanel
                 Application.DoEvents();
                 Thread.Sleep(50); //Snack: so the UDP thread is open for all the trys 
                 m_SendConfigUdpData = new UdpClient(new IPEndPoint(IPAddress.Any, m_UdpSendPortNumber));
-                m_SendEndPoint = new IPEndPoint(IPAddress.Broadcast, m_UdpSendPortNumber);
+                m_SendEndPoint = new IPEndPoint(IPAddress.Parse(TouchPanel.Properties.Settings.Default.MgSearchAddress), m_UdpSendPortNumber);
                 m_WaitForMgUdpData = new UdpClient(new IPEndPoint(IPAddress.Any, m_UdpReceivePortNumber));
                 m_MgIpEndPoint = new IPEndPoint(IPAddress.Any, 0);
 
@@ -661,6 +661,8 @@ namespace TouchPanel
                                         if (WaitFormWindow != null)
                                         {
                                             WaitFormWindow.Close();
+                                            // Mono ignores Close while the page form is modal; Dispose takes the window down.
+                                            WaitFormWindow.Dispose();
                                             WaitFormWindow = null;
                                         }
 
@@ -1556,7 +1558,8 @@ namespace TouchPanel
                     return;
                 }
 
-                ConnectionInProgressThread.Abort();
+                // The thread closes its window once WindowTimeout is 0; an aborted thread would leave it on screen.
+                ConnectionInProgressThread.Join();
                 ConnectionInProgressThread = null;
                 ShowConnectionWait = false;
             }

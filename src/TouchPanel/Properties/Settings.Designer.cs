@@ -12,5 +12,17 @@ namespace TouchPanel.Properties {
                 return defaultInstance;
             }
         }
+        
+        /// <summary>
+        /// Where the search for the controller is sent; the broadcast address reaches the LAN.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("255.255.255.255")]
+        public string MgSearchAddress {
+            get {
+                return ((string)(this["MgSearchAddress"]));
+            }
+        }
     }
 }
