@@ -216,6 +216,7 @@ namespace TPForms
             // SearchForMGForm
             // 
             this.AcceptButton = this.m_Button_Search;
+            this.CancelButton = this.m_Button_Exit;
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);

@@ -37,6 +37,7 @@ namespace Util
             string assemblyConfPath = assembly.Location.Replace(assembly.ManifestModule.Name, "") + "Conf";
             string assemblyLogPath = assembly.Location.Replace(assembly.ManifestModule.Name, "") + "Log";
 
+            m_appPath = Path.GetDirectoryName(assembly.Location);
             m_appLogPath = assemblyLogPath;
 
             // Failure to create a folder is logged rather than thrown, so startup carries on.

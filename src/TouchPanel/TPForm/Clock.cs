@@ -107,6 +107,8 @@ namespace TouchPanel.TPForm
             // 
             // Clock
             // 
+            this.AcceptButton = this.btnOK;
+            this.CancelButton = this.btnCancel;
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);
