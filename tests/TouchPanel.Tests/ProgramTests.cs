@@ -29,7 +29,8 @@ namespace TouchPanel.Tests
             run.WriteConf(SampleCfg(run), 1);
             run.StartPanel();
             string page = run.Window(PageForm, 90);
-            PanelRun.WaitFor(() => run.Logged(PageZeroPoll), 30, "the first poll");
+            // The page shows what the polls have brought in.
+            PanelRun.WaitFor(() => run.Log(PageZeroPoll).Count >= 2, 30, "the first polls");
             return page;
         }
 
@@ -177,6 +178,34 @@ namespace TouchPanel.Tests
                 // The navigate button shows the settings page, which is polled from then on.
                 PanelRun.Click(page, 680, 400);
                 PanelRun.WaitFor(() => run.Logged("GetMultiFunctionValues D,30,0,1!"), 20, "the settings page's poll");
+            }
+        }
+
+        [Fact]
+        public void AnEditedValueGoesToTheControllerAndCancelSendsNothing()
+        {
+            using (PanelRun run = new PanelRun(15211))
+            {
+                string page = StartWithConf(run);
+                PanelRun.Click(page, 680, 400);
+                // The button shows the value that the poll has brought in.
+                PanelRun.WaitFor(() => run.Log("GetMultiFunctionValues D,30,0,1!").Count >= 2, 20, "the settings page's poll");
+
+                // Room temp: raw 128 on 10..35 shows 22.5; one step up and OK.
+                PanelRun.Click(page, 310, 40);
+                string dialog = run.Window("Room temp: 22.5", 20);
+                PanelRun.Click(dialog, 32, 26);
+                PanelRun.Click(dialog, 149, 118);
+                PanelRun.WaitFor(() => run.Logged("SetParamValue 31,0,1 133"), 20, "the new value");
+                PanelRun.WaitFor(() => run.Log("GetMultiFunctionValues D,30,0,1!").Any(l => l.Contains(" 42/133/")), 20, "the poll to read it back");
+                int sent = run.Log("SetParamValue").Count;
+
+                PanelRun.Click(page, 310, 40);
+                dialog = run.Window("Room temp: 23.0", 20);
+                PanelRun.Click(dialog, 217, 118);
+                PanelRun.WaitFor(() => PanelRun.FindWindow("Room temp: 23.0") == null, 10, "the dialog to close");
+                System.Threading.Thread.Sleep(1000);
+                Assert.Equal(sent, run.Log("SetParamValue").Count);
             }
         }
 
