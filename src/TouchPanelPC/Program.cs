@@ -36,7 +36,7 @@ namespace TouchPanelPC {
                     Console.WriteLine("Restart application needed!!!");
                 // Restarts by name from the application directory, not from this assembly's own
                 // path as Restart does.
-                Process.Start(Directories.AppPath + "\\CGTouchPanel.exe", string.Empty);
+                Process.Start(System.IO.Path.Combine(Directories.AppPath, "CGTouchPanel.exe"), string.Empty);
                 
                 Process prc = Process.GetCurrentProcess();
                 // Kill ends the process at once, so Application.Exit below does not get to run.

@@ -152,12 +152,13 @@ namespace TouchPanel.Tests
             return Processes(m_exe).Count > 0;
         }
 
-        public static void WaitFor(Func<bool> condition, int seconds, string what)
+        public static void WaitFor(Func<bool> condition, int seconds, string what, Func<string> state = null)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!condition())
             {
-                Assert.True(DateTime.Now < end, "Timed out waiting for " + what);
+                if (DateTime.Now > end)
+                    Assert.True(false, "Timed out waiting for " + what + (state == null ? "" : state()));
                 Thread.Sleep(200);
             }
         }
@@ -168,8 +169,19 @@ namespace TouchPanel.Tests
         public string Window(string title, int seconds = 60)
         {
             string id = null;
-            WaitFor(() => (id = FindWindow(title)) != null, seconds, "the window \"" + title + "\"");
+            WaitFor(() => (id = FindWindow(title)) != null, seconds, "the window \"" + title + "\"", Shown);
             return id;
+        }
+
+        /// <summary>
+        /// What a failed wait reports: the windows on screen and the last lines of both logs.
+        /// </summary>
+        string Shown()
+        {
+            string windows = XDo("search --onlyvisible --name . getwindowname %@").Replace('\n', '|');
+            lock (PanelOutput) lock (ControllerLog)
+                return "\nwindows: " + windows + "\nprogram: " + string.Join(" | ", PanelOutput.Skip(PanelOutput.Count - 10)) +
+                    "\ncontroller: " + string.Join(" | ", ControllerLog.Skip(ControllerLog.Count - 10));
         }
 
         public static string FindWindow(string title)
@@ -214,17 +226,21 @@ namespace TouchPanel.Tests
 
         public void Dispose()
         {
-            foreach (int id in Processes())
+            // Again until none is left: a copy may start another just before it is ended.
+            for (List<int> ids = Processes(); ids.Count > 0; ids = Processes())
             {
-                try
+                foreach (int id in ids)
                 {
-                    Process.GetProcessById(id).Kill();
+                    try
+                    {
+                        Process.GetProcessById(id).Kill();
+                    }
+                    catch (Exception)
+                    {
+                    }
                 }
-                catch (Exception)
-                {
-                }
+                Thread.Sleep(500);
             }
-            Thread.Sleep(500);
             try
             {
                 Directory.Delete(Work, true);

@@ -80,8 +80,7 @@ namespace TouchPanel.ControlWindow
             // 
             // UserControlAnalinkSelect
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.labelUnit);
             this.Controls.Add(this.labelValue);
             this.Controls.Add(this.buttonDown);

@@ -232,8 +232,7 @@ namespace TouchPanel.ControlWindow
             // 
             // UserControlCalendarSelect
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.buttonUpStartMonth);
             this.Controls.Add(this.buttonDownStartMonth);
             this.Controls.Add(this.labelStartMonth);

@@ -505,8 +505,7 @@ namespace TouchPanel.ControlWindow
             // 
             // UserControlCarHeatingSelect
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.tabControl1);
             this.Name = "UserControlCarHeatingSelect";
             this.Size = new System.Drawing.Size(432, 324);
