@@ -25,6 +25,7 @@ namespace TouchPanel.Tests
         public readonly List<string> ControllerLog = new List<string>();
         public readonly List<string> PanelOutput = new List<string>();
         Process m_controller;
+        Process m_panel;
         string m_exe;
 
         public PanelRun(int port, string program = "TouchPanel")
@@ -72,7 +73,7 @@ namespace TouchPanel.Tests
 
         public void StartPanel()
         {
-            Start(Path.Combine(ProgramDir, m_exe), "", ProgramDir, PanelOutput);
+            m_panel = Start(Path.Combine(ProgramDir, m_exe), "", ProgramDir, PanelOutput);
         }
 
         Process Start(string exe, string args, string dir, List<string> output)
@@ -180,7 +181,8 @@ namespace TouchPanel.Tests
         {
             string windows = XDo("search --onlyvisible --name . getwindowname %@").Replace('\n', '|');
             lock (PanelOutput) lock (ControllerLog)
-                return "\nwindows: " + windows + "\nprogram: " + string.Join(" | ", PanelOutput.Skip(PanelOutput.Count - 10)) +
+                return "\nwindows: " + windows + "\nprocesses: " + string.Join(" ", Processes()) +
+                    (m_panel.HasExited ? " (started copy ended: " + m_panel.ExitCode + ")" : "") + "\nprogram: " + string.Join(" | ", PanelOutput.Skip(PanelOutput.Count - 10)) +
                     "\ncontroller: " + string.Join(" | ", ControllerLog.Skip(ControllerLog.Count - 10));
         }
 
