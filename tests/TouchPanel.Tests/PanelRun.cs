@@ -84,6 +84,7 @@ namespace TouchPanel.Tests
             info.RedirectStandardOutput = true;
             info.RedirectStandardError = true;
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            info.EnvironmentVariables["MONO_WINFORMS_XIM_STYLE"] = "disabled";
             info.EnvironmentVariables["PATH"] = Path.Combine(Root, "stubs", "IExplore") + ":" + Environment.GetEnvironmentVariable("PATH");
             info.EnvironmentVariables["IEXPLORE_LOG"] = Path.Combine(Work, "iexplore.log");
             Process process = new Process();
@@ -183,7 +184,8 @@ namespace TouchPanel.Tests
             lock (PanelOutput) lock (ControllerLog)
                 return "\nwindows: " + windows + "\nprocesses: " + string.Join(" ", Processes()) +
                     (m_panel.HasExited ? " (started copy ended: " + m_panel.ExitCode + ")" : "") + "\nprogram: " + string.Join(" | ", PanelOutput.Skip(PanelOutput.Count - 10)) +
-                    "\ncontroller: " + string.Join(" | ", ControllerLog.Skip(ControllerLog.Count - 10));
+                    "\ncontroller: " + string.Join(" | ", ControllerLog.Skip(ControllerLog.Count - 10)) +
+                    "\n" + string.Join("\n", PanelOutput.SkipWhile(l => !l.Contains("Native Crash Reporting")).Take(80));
         }
 
         public static string FindWindow(string title)
