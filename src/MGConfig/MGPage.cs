@@ -9,7 +9,7 @@ namespace MGConfig
         private int m_pageNo;
         private string m_pageName;
         private int m_pageBackColor;
-        private string m_pageBackImg;
+        private string m_pageBackImg = "";
         private List<MGObject> m_lstObjects;
 
         public MGPage()

@@ -77,7 +77,7 @@ PageName=Settings
             Assert.Equal("Light ON", label.OnText);
             Assert.True(label.FlashOn);
             Assert.False(label.FlashOff);
-            // DataHolder tells a missing image or target from a given one by String.Empty.
+            // DataHolder tells a missing image or target from a given one by String.Empty (page backgrounds too).
             Assert.Equal(String.Empty, label.ImagePath);
             Assert.Equal(String.Empty, label.TargetSigal);
 
@@ -86,6 +86,7 @@ PageName=Settings
             Assert.Equal((int)Constants.C_AnalinkSettingType.currentTemp, valueSet.AdjustType);
             Assert.Equal("10,35,0,C", valueSet.SignalData);
             Assert.Empty(module.DicPages[1].LstObjects);
+            Assert.Equal(String.Empty, module.DicPages[1].PageBackImg);
         }
 
         [Fact]
