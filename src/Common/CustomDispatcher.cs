@@ -34,8 +34,11 @@ namespace Common
         /// </summary>
         public void DispatchCustomMessage(CustomDispatchedMessage msg) 
         {
-            if (CustomMessageBroadcasted!= null)
-                CustomMessageBroadcasted(this, msg);
+            // Read once, so a last subscriber leaving on another thread cannot empty it between
+            // the check and the call.
+            EventHandler<CustomDispatchedMessage> handler = CustomMessageBroadcasted;
+            if (handler != null)
+                handler(this, msg);
         }
     }
 }

@@ -41,6 +41,9 @@ namespace TPControls
 		public void SetConfiguration(PageMode pageMode,int sizeX,int sizeY, string configurationPath, string MGConfigurationPath)
 		{
 			try{
+			// A layout built before is released, so its panel does not stay on the form.
+			if (m_panel != null) m_panel.Dispose();
+			if (m_tabControl != null) m_tabControl.Dispose();
 			m_pageMode = pageMode;
 			m_configurationPath = configurationPath;
 			m_MGConfigurationPath = MGConfigurationPath;
@@ -139,13 +142,12 @@ namespace TPControls
 		
 		private void m_tabControl_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// Stores the tab index, while ChangePage stores a page number. The two agree only when
-			// page numbers run 0, 1, 2 in the order the pages were added.
-			m_CurrentPage = m_tabControl.SelectedIndex;
+			// Tabs are added in the order of m_pages, so the tab index finds the page number.
+			m_CurrentPage = m_pages[m_tabControl.SelectedIndex].PageNo;
 		}
 		/// <summary>
-		/// In tab mode pageNo is used as a tab index. In full screen mode it is matched against
-		/// PageNo, and an unknown number leaves the shown page unchanged but still updates
+		/// pageNo is matched against PageNo: in tab mode its tab is selected, in full screen mode
+		/// its page is shown. An unknown number leaves the shown page unchanged but still updates
 		/// m_CurrentPage.
 		/// </summary>
 		private void ChangePage(int pageNo)
@@ -155,7 +157,13 @@ namespace TPControls
 				if( m_pageMode == PageMode.TABPAGE )
 				{
 					// changing the SelectIndex
-					m_tabControl.SelectedIndex = pageNo;
+					foreach(PageHolder page in m_pages)
+					{
+						if( page.PageNo == pageNo)
+						{
+							m_tabControl.SelectedIndex = m_pages.IndexOf(page);
+						}
+					}
 				}else if( m_pageMode == PageMode.SINGLEPAGE ){
 					
 					//'fullscreen'

@@ -24,6 +24,10 @@ namespace TPControls
             {
                 components.Dispose();
             }
+            if (disposing && (m_bufferBitmap != null))
+            {
+                m_bufferBitmap.Dispose();
+            }
             base.Dispose(disposing);
         }
         private void InitializeComponent()
@@ -148,10 +152,13 @@ namespace TPControls
             // Border thickness in whole pixels per 96 dpi; at 144 dpi 1.5 rounds to 2.
             int DpiX = Convert.ToInt32(pe.Graphics.DpiX / 96.0);
             int DpiY = Convert.ToInt32(pe.Graphics.DpiY / 96.0);
-            // The buffer is created once at the first paint's client size and never resized, so a
-            // later resize still draws at the old size.
-            if (m_bufferBitmap == null)
+            // The buffer is made at the client size and made again when the control is resized.
+            if (m_bufferBitmap == null || m_bufferBitmap.Size != ClientSize)
             {
+                 if (m_bufferBitmap != null)
+                 {
+                     m_bufferBitmap.Dispose();
+                 }
                  m_bufferBitmap = new Bitmap(ClientSize.Width, ClientSize.Height);;
             }
             Graphics gphBuf = Graphics.FromImage(m_bufferBitmap as Image);

@@ -14,8 +14,7 @@ namespace TPControls
         private Images m_image;
         private bool m_buttonPushed;
         /// <summary>
-        /// Offscreen buffer created on first paint at the client size then; it is never resized, so
-        /// a later size change keeps drawing into the first size.
+        /// Offscreen buffer at the client size; a paint after a size change makes it again.
         /// </summary>
         private Bitmap m_bmpOffscreen;
         private Color m_transparentColor;
@@ -26,6 +25,10 @@ namespace TPControls
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && m_bmpOffscreen != null)
+            {
+                m_bmpOffscreen.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -72,8 +75,12 @@ namespace TPControls
         /// </summary>
         protected override void OnPaint(PaintEventArgs pe)
         {
-            if (m_bmpOffscreen == null)
+            if (m_bmpOffscreen == null || m_bmpOffscreen.Size != ClientSize)
             {
+                if (m_bmpOffscreen != null)
+                {
+                    m_bmpOffscreen.Dispose();
+                }
                 m_bmpOffscreen = new Bitmap(ClientSize.Width, ClientSize.Height);
             }
 
@@ -94,6 +101,7 @@ namespace TPControls
                 background = new SolidBrush(SystemColors.Control);
             }
             dc.FillRectangle(background, ClientRectangle);
+            background.Dispose();
 
             //draw the image
             Bitmap currentImageToDraw = ImageManager.GetInstance().GetImage(Image);
@@ -120,6 +128,7 @@ namespace TPControls
                 imageAttributes.SetColorKey(m_transparentColor, m_transparentColor);
 
                 dc.DrawImage(currentImageToDraw, rectToDraw, 0, 0, currentImageToDraw.Width, currentImageToDraw.Height, GraphicsUnit.Pixel, imageAttributes);
+                imageAttributes.Dispose();
             }
 
             //draw a bounding rectangle if the button is pushed
@@ -130,10 +139,13 @@ namespace TPControls
                 // outside the given size and they would be clipped.
                 rect.Width -= 1;
                 rect.Height -= 1;
-                dc.DrawRectangle(new Pen(Color.Black), rect);
+                Pen border = new Pen(Color.Black);
+                dc.DrawRectangle(border, rect);
+                border.Dispose();
             }
 
             pe.Graphics.DrawImage(m_bmpOffscreen, 0, 0);
+            dc.Dispose();
 
             base.OnPaint(pe);
 
@@ -149,19 +161,21 @@ namespace TPControls
         }
 
         /// <summary>
-        /// Neither mouse handler calls the base method, so MouseDown and MouseUp events are not
-        /// raised for this control.
+        /// Both mouse handlers call the base method, so MouseDown and MouseUp reach their
+        /// subscribers.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             m_buttonPushed = true;
             Invalidate();
+            base.OnMouseDown(e);
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
             m_buttonPushed = false;
             Invalidate();
+            base.OnMouseUp(e);
         }
     }
 }

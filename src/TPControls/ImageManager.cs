@@ -131,7 +131,8 @@ namespace TPControls
                         GraphicsUnit.Pixel);
                     gfx.Dispose();
 
-                    temp = new Bitmap(temp1);
+                    temp.Dispose();
+                    temp = temp1;
                 }
 
                 // Add throws on a duplicate key; the catch logs it, so each image is loaded once
@@ -165,6 +166,8 @@ namespace TPControls
             }
 
             string filenamePrefix = string.Empty;
+            // Only a non-standard dpi scales; it is switched on again below for each such load.
+            m_scale = false;
 
             if ((intDpix == DPI96) && (intDpiY == DPI96))
             {
@@ -177,8 +180,6 @@ namespace TPControls
             else
             {
                 filenamePrefix = DPI192PREFIX;
-                // m_scale is never reset to false, so after a non-standard dpi even a later 96 or
-                // 192 dpi load is scaled by the last factors.
                 m_scale = true;
 
                 try

@@ -65,29 +65,24 @@ namespace TPControls
                     {
                         // The file is read into memory so the Bitmap does not depend on a
                         // still-open file stream. This leaves the file unlocked.
-                        using (FileStream fileStream = new FileStream(m_backImage, FileMode.Open))
+                        using (FileStream fileStream = new FileStream(m_backImage, FileMode.Open, FileAccess.Read))
                         {
                             byte[] bytes = new byte[fileStream.Length];
                             // The single Read assumes the whole file comes back in one call and
                             // that it fits in an int.
                             fileStream.Read(bytes, 0, (int) fileStream.Length);
-                            using (MemoryStream ms = new MemoryStream(bytes))
-                            {
-                                PictureBox pb = new PictureBox();
-                                pb.Dock = DockStyle.Fill;
-                                pb.SizeMode = PictureBoxSizeMode.Normal;
-                                pb.Size = Size;
-                                pb.Image = new Bitmap(ms);
-                                this.Controls.Add(pb);
-                                // When a background exists, it fills the panel and takes clicks,
-                                // so the double-click handler goes on the PictureBox.
-                                pb.DoubleClick += new EventHandler(PageHolder_DoubleClick);
-                                pb.SendToBack();
-
-                                // Bitmap(Stream) expects its stream to stay open while the image
-                                // is in use, and this closes it right after loading.
-                                ms.Close();
-                            }
+                            PictureBox pb = new PictureBox();
+                            pb.Dock = DockStyle.Fill;
+                            pb.SizeMode = PictureBoxSizeMode.Normal;
+                            pb.Size = Size;
+                            // Bitmap(Stream) expects its stream to stay open while the image is
+                            // in use, so the memory stream is left open.
+                            pb.Image = new Bitmap(new MemoryStream(bytes));
+                            this.Controls.Add(pb);
+                            // When a background exists, it fills the panel and takes clicks, so
+                            // the double-click handler goes on the PictureBox.
+                            pb.DoubleClick += new EventHandler(PageHolder_DoubleClick);
+                            pb.SendToBack();
                             fileStream.Close();
                         }
                     }

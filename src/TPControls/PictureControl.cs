@@ -52,8 +52,11 @@ namespace TPControls
 		/// Override of the OnPaint method.  Draws the image into an off-screen bitmap and copies it to the screen.
 		/// </summary>
 		protected override void OnPaint(PaintEventArgs pe) {
-			if(m_bmpOffscreen == null) {
-				// Created once at the first paint size; a later resize keeps the old bitmap size.
+			if(m_bmpOffscreen == null || m_bmpOffscreen.Size != this.ClientSize) {
+				// Made at the client size, and made again at the first paint after a resize.
+				if(m_bmpOffscreen != null) {
+					m_bmpOffscreen.Dispose();
+				}
 				m_bmpOffscreen = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
 			}
 			Graphics graph = Graphics.FromImage(m_bmpOffscreen);
@@ -64,6 +67,7 @@ namespace TPControls
 			// Filling with the parent's color makes the control blend into its container.
 			Brush backColorBrush = new SolidBrush(Parent.BackColor);
 			graph.FillRectangle(backColorBrush, this.ClientRectangle);
+			backColorBrush.Dispose();
 			
 			//Draw image
 			Bitmap drawImage = ImageManager.GetInstance().GetImage(m_image);
@@ -77,9 +81,11 @@ namespace TPControls
 				// Pixels of the transparent color are skipped, so the parent color shows through.
 				imageAttributes.SetColorKey(m_transparentColor, m_transparentColor);
 				graph.DrawImage(drawImage, rect, 0 ,0, drawImage.Width, drawImage.Height, GraphicsUnit.Pixel, imageAttributes);
+				imageAttributes.Dispose();
 			}
 			//Copy off-screen bitmap to the screen
 			pe.Graphics.DrawImage(m_bmpOffscreen,0,0);
+			graph.Dispose();
 			base.OnPaint(pe);
 		}
 
@@ -94,6 +100,9 @@ namespace TPControls
 		protected override void Dispose(bool disposing) {
 			if(disposing && components != null) {
 				components.Dispose();
+			}
+			if(disposing && m_bmpOffscreen != null) {
+				m_bmpOffscreen.Dispose();
 			}
 			base.Dispose(disposing);
 		}

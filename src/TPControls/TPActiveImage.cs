@@ -56,30 +56,26 @@ namespace TPControls
                 if (File.Exists(m_imagePath))
                 {
                     // The whole file is read into memory before the bitmap is built, so the image
-                    // file is closed again once this block ends.
-                    using (FileStream fs = new FileStream(m_imagePath, FileMode.Open))
+                    // file is closed again once this block ends; it is opened for reading only.
+                    using (FileStream fs = new FileStream(m_imagePath, FileMode.Open, FileAccess.Read))
                     {
                         byte[] binImage = new byte[fs.Length];
                         fs.Read(binImage, 0, (int)fs.Length);
-                        using (MemoryStream ms = new MemoryStream(binImage))
-                        {
-                            m_bitmapImage = new Bitmap(ms);
-                            ms.Close();
-                        }
+                        // Bitmap(Stream) needs its stream for the bitmap's lifetime, so the
+                        // memory stream is left open.
+                        m_bitmapImage = new Bitmap(new MemoryStream(binImage));
                         fs.Close();
                     }
                 }
                 if (File.Exists(m_imageOff))
                 {
-                    using (FileStream fs = new FileStream(m_imageOff, FileMode.Open))
+                    using (FileStream fs = new FileStream(m_imageOff, FileMode.Open, FileAccess.Read))
                     {
                         byte[] binImage = new byte[fs.Length];
                         fs.Read(binImage, 0, (int)fs.Length);
-                        using (MemoryStream ms = new MemoryStream(binImage))
-                        {
-                            m_bitmapOff = new Bitmap(ms);
-                            ms.Close();
-                        }
+                        // Bitmap(Stream) needs its stream for the bitmap's lifetime, so the
+                        // memory stream is left open.
+                        m_bitmapOff = new Bitmap(new MemoryStream(binImage));
                         fs.Close();
                         // The OFF picture is shown at first, until the source signal's current
                         // state is applied below.
@@ -88,15 +84,13 @@ namespace TPControls
                 }
                 if (File.Exists(m_imageOn))
                 {
-                    using (FileStream fs = new FileStream(m_imageOn, FileMode.Open))
+                    using (FileStream fs = new FileStream(m_imageOn, FileMode.Open, FileAccess.Read))
                     {
                         byte[] binImage = new byte[fs.Length];
                         fs.Read(binImage, 0, (int)fs.Length);
-                        using (MemoryStream ms = new MemoryStream(binImage))
-                        {
-                            m_bitmapOn = new Bitmap(ms);
-                            ms.Close();
-                        }
+                        // Bitmap(Stream) needs its stream for the bitmap's lifetime, so the
+                        // memory stream is left open.
+                        m_bitmapOn = new Bitmap(new MemoryStream(binImage));
                         fs.Close();
                     }
                 }
@@ -120,12 +114,21 @@ namespace TPControls
         #endregion Constructor
         public void ShowNewPicInBox(Image NewImage)
         {
-            Image = NewImage;
+            // Before the control has a handle there is no UI thread to invoke on, and the image
+            // is set directly.
+            if (InvokeRequired)
+            {
+                Invoke(new NewImageInPictureBox(ShowNewPicInBox), NewImage);
+            }
+            else
+            {
+                Image = NewImage;
+            }
         }
 
         /// <summary>
-        /// This can run on the thread that raises stateChanged, so the new image is set through
-        /// Invoke on the UI thread. A state whose bitmap is null leaves the current picture as it
+        /// This can run on the thread that raises stateChanged, so ShowNewPicInBox sets the new
+        /// image on the UI thread. A state whose bitmap is null leaves the current picture as it
         /// is.
         /// </summary>
         private void SourceSignal_stateChanged(string signal, string parNum, StateDigital digitalState, double analinkValue, string carHeatingParameters)
@@ -134,15 +137,15 @@ namespace TPControls
             {
                 if ((digitalState == StateDigital.ON) && (m_bitmapOn != null))
                 {
-                    Invoke(new NewImageInPictureBox(ShowNewPicInBox), m_bitmapOn);
+                    ShowNewPicInBox(m_bitmapOn);
                 }
                 else if ((digitalState == StateDigital.OFF) && (m_bitmapOff != null))
                 {
-                    Invoke(new NewImageInPictureBox(ShowNewPicInBox), m_bitmapOff);
+                    ShowNewPicInBox(m_bitmapOff);
                 }
                 else if ((digitalState == StateDigital.UNKNOWN) && (m_bitmapImage != null))
                 {
-                    Invoke(new NewImageInPictureBox(ShowNewPicInBox), m_bitmapImage);
+                    ShowNewPicInBox(m_bitmapImage);
                 }
             }
             catch (Exception e)
@@ -203,6 +206,13 @@ namespace TPControls
                     m_sourceSignal.stateChanged -= new StateObject.ChangeStateEventHandler(SourceSignal_stateChanged);
                 }
                 base.Dispose(disposing);
+                // The three state pictures belong to this control alone.
+                if (disposing)
+                {
+                    if (m_bitmapImage != null) m_bitmapImage.Dispose();
+                    if (m_bitmapOn != null) m_bitmapOn.Dispose();
+                    if (m_bitmapOff != null) m_bitmapOff.Dispose();
+                }
             }
             catch (Exception e)
             {

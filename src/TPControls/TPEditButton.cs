@@ -222,8 +222,10 @@ namespace TPControls
 								default:	//G = ( Value * Range / 255 ) + A		G= TempValue in Degree Celsius; A = MinValue corresponding to 0000 0000B value
 									//To produce 3 digit in value selector. and to avoid rounding of decimal
 									rValue = presentValue * m_Range / 255 + m_rMin;
-									int Result = (int)rValue;
-									double parthink = rValue % 1;
+									// Floor, so a negative value's fraction is counted upwards
+									// from the whole number below it, as a positive one is.
+									int Result = (int)Math.Floor(rValue);
+									double parthink = rValue - Result;
 									double Result1 = 0;
 									if (parthink <= 0.25)
 										Result1 = Result;
@@ -275,11 +277,11 @@ namespace TPControls
                                         calData = (newValue - m_rMin) * 255 / (m_rMax - m_rMin);
                                         break;
                                 }
-                                // Caps at 256 before rounding; nothing limits values below 0, and
-                                // a value at or below 0 in the log cases gives NaN or negative
-                                // infinity.
-                                if (calData >= 256)
-                                    calData = 256;
+                                // Caps at 255, the top of the 8-bit scale, before rounding; nothing
+                                // limits values below 0, and a value at or below 0 in the log cases
+                                // gives NaN or negative infinity.
+                                if (calData >= 255)
+                                    calData = 255;
                                 rValue = newValue;
                                 m_currentSet = newValue;
                                 m_currentSetWait = true;

@@ -71,10 +71,10 @@ namespace TPControls
                     Text = m_offText;
                 }
 
-                // Color.Name of a colour built by FromArgb is its hex ARGB value, so this is true
-                // only when the colour matches that name exactly. Any other value takes the
-                // plain-colour branch.
-                if (BackColor.Name.ToString() == "ffffff")
+                // Color.Name of a colour built by FromArgb is its hex ARGB value without leading
+                // zeros, so white is "ffffffff" when opaque and "ffffff" with alpha 0. Any other
+                // value takes the plain-colour branch.
+                if (BackColor.Name.ToString() == "ffffff" || BackColor.Name.ToString() == "ffffffff")
                 {
                     try
                     {
@@ -107,7 +107,7 @@ namespace TPControls
                             g.DrawImage(bmpPage, new Rectangle(0, 0, Size.Width, Size.Height),
                                 new Rectangle(Location.X, Location.Y, Size.Width, Size.Height), GraphicsUnit.Pixel);
                             //Text drüberkopieren
-                            g.DrawString(m_onText, Font, new SolidBrush(ForeColor), new Rectangle(0, 0, Size.Width, Size.Height));
+                            using (SolidBrush textBrush = new SolidBrush(ForeColor)) g.DrawString(m_onText, Font, textBrush, new Rectangle(0, 0, Size.Width, Size.Height));
                             //Grafik-Objekt wieder freigeben
                             g.Dispose();
 
@@ -117,7 +117,7 @@ namespace TPControls
                             g.DrawImage(bmpPage, new Rectangle(0, 0, Size.Width, Size.Height),
                                 new Rectangle(Location.X, Location.Y, Size.Width, Size.Height), GraphicsUnit.Pixel);
                             //Text drüberkopieren
-                            g.DrawString(m_offText, Font, new SolidBrush(ForeColor), new Rectangle(0, 0, Size.Width, Size.Height));
+                            using (SolidBrush textBrush = new SolidBrush(ForeColor)) g.DrawString(m_offText, Font, textBrush, new Rectangle(0, 0, Size.Width, Size.Height));
                             //Grafik-Objekt wieder freigeben
                             g.Dispose();
 
@@ -132,7 +132,7 @@ namespace TPControls
                                 g.DrawImage(bmpPage, new Rectangle(0, 0, Size.Width, Size.Height),
                                     new Rectangle(Location.X, Location.Y, Size.Width, Size.Height), GraphicsUnit.Pixel);
                                 //Text drüberkopieren
-                                g.DrawString(m_onText, Font, new SolidBrush(m_flashColor), new Rectangle(0, 0, Size.Width, Size.Height));
+                                using (SolidBrush textBrush = new SolidBrush(m_flashColor)) g.DrawString(m_onText, Font, textBrush, new Rectangle(0, 0, Size.Width, Size.Height));
                                 //Grafik-Objekt wieder freigeben
                                 g.Dispose();
                             }
@@ -146,7 +146,7 @@ namespace TPControls
                                 g.DrawImage(bmpPage, new Rectangle(0, 0, Size.Width, Size.Height),
                                     new Rectangle(Location.X, Location.Y, Size.Width, Size.Height), GraphicsUnit.Pixel);
                                 //Text drüberkopieren
-                                g.DrawString(m_offText, Font, new SolidBrush(m_flashColor), new Rectangle(0, 0, Size.Width, Size.Height));
+                                using (SolidBrush textBrush = new SolidBrush(m_flashColor)) g.DrawString(m_offText, Font, textBrush, new Rectangle(0, 0, Size.Width, Size.Height));
                                 //Grafik-Objekt wieder freigeben
                                 g.Dispose();
                             }
@@ -163,9 +163,9 @@ namespace TPControls
 
                     catch (Exception e)
                     {
-                        // Image errors are ignored here, so the label goes on without a background
+                        // Image errors are logged, and the label goes on without a background
                         // PictureBox.
-                        string s = e.Message;
+                        m_log.Catastrophic("TPOnOffLabel", e.ToString());
                     }
                 }
                 else
@@ -185,13 +185,15 @@ namespace TPControls
                     Graphics g = Graphics.FromImage(m_BmpOnText);
                     System.Drawing.SolidBrush br = new SolidBrush(BackColor);
                     g.FillRectangle(br, new Rectangle(0, 0, Size.Width, Size.Height));
-                    g.DrawString(m_onText, Font, new SolidBrush(ForeColor), new Rectangle(0, 0, Size.Width, Size.Height));
+                    br.Dispose();
+                    using (SolidBrush textBrush = new SolidBrush(ForeColor)) g.DrawString(m_onText, Font, textBrush, new Rectangle(0, 0, Size.Width, Size.Height));
                     g.Dispose();
 
                     g = Graphics.FromImage(m_BmpOffText);
                     br = new SolidBrush(BackColor);
                     g.FillRectangle(br, new Rectangle(0, 0, Size.Width, Size.Height));
-                    g.DrawString(m_offText, Font, new SolidBrush(ForeColor), new Rectangle(0, 0, Size.Width, Size.Height));
+                    br.Dispose();
+                    using (SolidBrush textBrush = new SolidBrush(ForeColor)) g.DrawString(m_offText, Font, textBrush, new Rectangle(0, 0, Size.Width, Size.Height));
                     g.Dispose();
 
                     // Unlike the other bitmaps, the flash bitmaps here get no background fill, so
@@ -201,7 +203,7 @@ namespace TPControls
                         m_BmpFlashOnText = new Bitmap(Size.Width, Size.Height);
 
                         g = Graphics.FromImage(m_BmpFlashOnText);
-                        g.DrawString(m_onText, Font, new SolidBrush(m_flashColor), new Rectangle(0, 0, Size.Width, Size.Height));
+                        using (SolidBrush textBrush = new SolidBrush(m_flashColor)) g.DrawString(m_onText, Font, textBrush, new Rectangle(0, 0, Size.Width, Size.Height));
                         g.Dispose();
                     }
                     if (flashOff == true)
@@ -209,7 +211,7 @@ namespace TPControls
                         m_BmpFlashOffText = new Bitmap(Size.Width, Size.Height);
 
                         g = Graphics.FromImage(m_BmpFlashOffText);
-                        g.DrawString(m_offText, Font, new SolidBrush(m_flashColor), new Rectangle(0, 0, Size.Width, Size.Height));
+                        using (SolidBrush textBrush = new SolidBrush(m_flashColor)) g.DrawString(m_offText, Font, textBrush, new Rectangle(0, 0, Size.Width, Size.Height));
                         g.Dispose();
                     }
                 }
@@ -358,6 +360,25 @@ namespace TPControls
             {
                 m_log.Catastrophic("m_timerTick", ex.ToString());
             }
+        }
+
+        /// <summary>
+        /// The signal outlives the label's page, so the label leaves it and stops its timer.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (m_sourceSignal != null)
+                {
+                    m_sourceSignal.stateChanged -= new StateObject.ChangeStateEventHandler(SourceSignal_stateChanged);
+                }
+                if (m_timer != null)
+                {
+                    m_timer.Dispose();
+                }
+            }
+            base.Dispose(disposing);
         }
 
     }

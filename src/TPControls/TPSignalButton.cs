@@ -53,7 +53,7 @@ namespace TPControls
             {
                 if (Text.ToLower().StartsWith("www."))
                 {
-                    System.Diagnostics.Process.Start("IExplore.exe", Text);
+                    using (System.Diagnostics.Process.Start("IExplore.exe", Text)) { }
                 }
                 else
                 {

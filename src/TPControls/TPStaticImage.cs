@@ -24,16 +24,15 @@ namespace TPControls
                 // A missing file leaves Image empty and logs nothing.
                 if (File.Exists(imagePath))
                 {
-                    // The file is read fully into memory, so it is closed when this block ends.
-                    using (FileStream fs = new FileStream(imagePath, FileMode.Open))
+                    // The file is read fully into memory, so it is closed when this block ends; it is
+                    // opened for reading only.
+                    using (FileStream fs = new FileStream(imagePath, FileMode.Open, FileAccess.Read))
                     {
                         byte[] imageBytes = new byte[fs.Length];
                         fs.Read(imageBytes, 0, (int)fs.Length);
-                        using (MemoryStream mem = new MemoryStream(imageBytes))
-                        {
-                            this.Image = new Bitmap(mem);
-                            mem.Close();
-                        }
+                        // Bitmap(Stream) needs its stream for the bitmap's lifetime, so the memory
+                        // stream is left open.
+                        this.Image = new Bitmap(new MemoryStream(imageBytes));
                         fs.Close();
                     }
                 }

@@ -31,9 +31,9 @@ namespace TPControls
                 this.Width = width;
                 this.Location = new Point(positionX, positionY);
                 this.Font = font.Font;
-                // For a color built from an int, Name is the hex of its ARGB value, so only
-                // 0x00FFFFFF (white with zero alpha) takes this path.
-                if (this.BackColor.Name.ToString() == "ffffff")
+                // For a color built from an int, Name is the hex of its ARGB value, so only white,
+                // opaque (0xFFFFFFFF) or with zero alpha (0x00FFFFFF), takes this path.
+                if (this.BackColor.Name.ToString() == "ffffff" || this.BackColor.Name.ToString() == "ffffffff")
                 {
                     try
                     {
@@ -52,15 +52,16 @@ namespace TPControls
                             // Copies the region of the page image under the label pixel for pixel,
                             // so Location must be in the image's pixel coordinates.
                             g.DrawImage(baseImage, new Rectangle(0, 0, this.Size.Width, this.Size.Height), new Rectangle(this.Location.X, this.Location.Y, this.Size.Width, this.Size.Height), GraphicsUnit.Pixel);
-                            g.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), new Rectangle(0, 0, this.Size.Width, this.Size.Height));
+                            using (SolidBrush textBrush = new SolidBrush(this.ForeColor)) g.DrawString(this.Text, this.Font, textBrush, new Rectangle(0, 0, this.Size.Width, this.Size.Height));
                             g.Dispose();
                             baseImage.Dispose();
+                            m_StaticLabelBgParent.Image.Dispose();
                             m_StaticLabelBgParent.Image = m_BmpText;
                         }
                     }
                     catch(Exception ex)
                     {
-                        string expMsg = ex.Message;
+                        m_log.Catastrophic("TPStaticLabel", ex.ToString());
                     }
                     // Created even if no image was drawn. In that case its one tick only disposes
                     // the timer.

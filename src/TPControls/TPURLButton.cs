@@ -63,7 +63,7 @@ namespace TPControls
             {
                 // Any failure of Process.Start, including a bad address, shows the same "not
                 // found" warning.
-                System.Diagnostics.Process.Start("IExplore.exe", m_TargetUrl);
+                using (System.Diagnostics.Process.Start("IExplore.exe", m_TargetUrl)) { }
             }
             catch
             {

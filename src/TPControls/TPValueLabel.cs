@@ -101,7 +101,7 @@ namespace TPControls
             "15,5", "15,8", "16,2", "16,5", "16,9", "17,3", "17,6", "18,0", "18,3", "18,7", "19,0", "19,4", "19,7", "20,1", "20,4", "20,8", "21,1",
             "21,5", "21,8", "22,2", "22,5", "22,9", "23,3", "23,6", "24,0", "24,3", "24,7", "24,7", "25,4", "25,7", "26,1", "26,4", "26,8", "27,1",
             "27,5", "27,8", "28,2", "28,2", "28,5", "29,3", "29,6", "30,0", "30,3", "30,3", "30,7", "31,0", "31,4", "32,1", "32,4", "32,8", "33,1",
-            "33,5", "33,8", "33,1", "34,2", "34,5", "35,3", "35,6", "36,0", "36,3", "36,7", "37,4", "37,4", "37,7", "38,1", "38,4", "38,8", "38,8",
+            "33,5", "33,8", "34,1", "34,2", "34,5", "35,3", "35,6", "36,0", "36,3", "36,7", "37,4", "37,4", "37,7", "38,1", "38,4", "38,8", "38,8",
             "39,1", "39,8", "40,2", "40,6", "40,9", "40,9", "41,3", "42,0", "42,3", "42,7", "43,0", "43,4", "43,7", "44,1", "44,4", "44,4", "45,1",
             "45,5", "45,8", "46,2", "46,6", "46,9", "47,3", "47,6", "48,0", "48,3", "48,3", "48,7", "49,4", "49,7", "50,1", "50,4", "50,8", "51,1",
             "51,5", "51,8", "52,2", "52,6", "52,9", "53,3", "53,6", "53,6", "54,3", "54,7", "55,0", "55,4", "55,7", "56,1", "56,4", "56,8", "57,1",
@@ -154,11 +154,11 @@ namespace TPControls
                 Font = font.Font;
                 Image bmpBackground;
                 Graphics gr;
-                // The background bitmap is only built when the back colour is exactly opaque
-                // white, because the name of a colour built from ARGB is its hex value. For any
-                // other colour m_BgParent and both bitmaps stay null, and the label draws itself
-                // normally.
-                if (this.BackColor.Name.ToString() == "ffffff")
+                // The background bitmap is only built when the back colour is white, opaque
+                // ("ffffffff") or with alpha 0 ("ffffff"), because the name of a colour built from
+                // ARGB is its hex value. For any other colour m_BgParent and both bitmaps stay null,
+                // and the label draws itself normally.
+                if (this.BackColor.Name.ToString() == "ffffff" || this.BackColor.Name.ToString() == "ffffffff")
                 {
                     try
                     {
@@ -186,15 +186,16 @@ namespace TPControls
                             gr.DrawImage(m_BmpBackGround, new Rectangle(0, 0, Size.Width, Size.Height), new Rectangle(0, 0, Size.Width, Size.Height), GraphicsUnit.Pixel);
                             // The text is drawn onto a copy of the background, so the PictureBox
                             // shows the value on top of the page image.
-                            gr.DrawString(Text, Font, new SolidBrush(ForeColor), new Rectangle(0, 0, Size.Width, Size.Height));
+                            using (SolidBrush textBrush = new SolidBrush(ForeColor)) gr.DrawString(Text, Font, textBrush, new Rectangle(0, 0, Size.Width, Size.Height));
                             gr.Dispose();
                             bmpBackground.Dispose();
+                            m_BgParent.Image.Dispose();
                             m_BgParent.Image = m_BmpText;
                         }
                     }
                     catch(Exception excep)
                     {
-                        string tmpError = excep.Message;
+                        m_log.Catastrophic("TPValueLabel", excep.ToString());
                     }
                 }
 
@@ -291,7 +292,7 @@ namespace TPControls
                 Graphics gr = Graphics.FromImage(m_BmpText);
                 gr.Clear(Color.White);
                 gr.DrawImage(m_BmpBackGround, new Rectangle(0, 0, Size.Width, Size.Height), new Rectangle(0, 0, Size.Width, Size.Height), GraphicsUnit.Pixel);
-                gr.DrawString(Text, Font, new SolidBrush(ForeColor), new Rectangle(0, 0, Size.Width, Size.Height));
+                using (SolidBrush textBrush = new SolidBrush(ForeColor)) gr.DrawString(Text, Font, textBrush, new Rectangle(0, 0, Size.Width, Size.Height));
                 gr.Dispose();
                 m_BgParent.Image = m_BmpText;
             }
@@ -320,7 +321,7 @@ namespace TPControls
                     // exactly 1. For example, 3 becomes 1 and 1 becomes 0.
                     if (analinkValue >= 2)
                         analinkValue = analinkValue - 2;
-                    if (analinkValue == 1)
+                    else if (analinkValue == 1)
                         analinkValue = analinkValue - 1;
 
                     switch (m_ScaleFactor)
@@ -397,10 +398,11 @@ namespace TPControls
 
                     FormatedValue += " ";
                     FormatedValue += m_EngUnit;
-                    if (FormatedValue.StartsWith("0") && !FormatedValue.StartsWith("0,"))
+                    if (FormatedValue.StartsWith("0") && !FormatedValue.StartsWith("0,") && !FormatedValue.StartsWith("0 "))
                     {
                         // "05.0 °C" becomes "  5.0 °C". The "0," check only keeps values below one
-                        // as they are when the culture uses a comma as the decimal separator.
+                        // as they are when the culture uses a comma as the decimal separator, and
+                        // the "0 " check keeps a lone zero such as "0 Lux".
                         FormatedValue = "  " + FormatedValue.Remove(0, 1);
                     }
                     if (FormatedValue.StartsWith("-0") && !FormatedValue.StartsWith("-0,"))
@@ -459,6 +461,18 @@ namespace TPControls
             {
                 m_log.Catastrophic("m_LabelDrawTimerTick", ex.ToString());
             }
+        }
+
+        /// <summary>
+        /// The signal outlives the label's page, so the label leaves it.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && m_sourceSignal != null)
+            {
+                m_sourceSignal.stateChanged -= SourceSignalStateChanged;
+            }
+            base.Dispose(disposing);
         }
     }
 }

@@ -158,9 +158,10 @@ namespace TPControls
 					if(showSign == false && initialValue < ZERO) {
 						initialValue *= -1;
 					}
-					// The int cast truncates toward zero; values beyond the int range give an
-					// undefined result rather than an exception.
-					int temp = (int)(initialValue * System.Math.Pow(10, numberOfDecimals));
+					// Rounded to six places first, so binary noise (2.3 * 100 is 229.99999999999997)
+					// is not cut off; the int cast then truncates toward zero, and values beyond
+					// the int range give an undefined result rather than an exception.
+					int temp = (int)System.Math.Round(initialValue * System.Math.Pow(10, numberOfDecimals), 6);
 					initialValue = temp / System.Math.Pow(10, numberOfDecimals);
 				} catch {
 					initialValue = ZERO;
@@ -299,8 +300,8 @@ namespace TPControls
 					value *= -1; //Negative value, so just use the absolute value to put value in status label
 				}
 
-				//Convert the value to an int, based on the number of decimals
-				int temp = (int)(value * System.Math.Pow(10, m_decimals.Count));		
+				//Convert the value to an int, based on the number of decimals (rounded first, as above)
+				int temp = (int)System.Math.Round(value * System.Math.Pow(10, m_decimals.Count), 6);		
 				char[] arrayOfCharacters = temp.ToString().ToCharArray(); //Convert the value to an array of characters.
 				// Reversed so index 0 is the least significant digit; missing higher digits are
 				// padded with '0'.

@@ -631,6 +631,7 @@ namespace TPDataHolder
                             //go back to port selection dlg
                             m_configurationFilename = String.Empty;
                             m_localTouchConfigPresent = false;
+                            m_GoBackToUserDlgs = true;
                         }
                     }
                     else
@@ -670,8 +671,11 @@ namespace TPDataHolder
             if (m_localTouchConfigPresent)
             {
                 // Controls must exist before start-up is reported finished and the page form is
-                // shown.
-                LoadAndParseConfigFile(m_configurationFilename);
+                // shown; a file that does not parse leaves start-up unfinished.
+                m_localTouchConfigPresent = LoadAndParseConfigFile(m_configurationFilename);
+            }
+            if (m_localTouchConfigPresent)
+            {
                 // Mg_Touch StartUp Finished
                 TouchPanel.TcpConnection.Instance.SetStartUpFinished();
 
@@ -707,8 +711,8 @@ namespace TPDataHolder
             //Target state has changed, execute action
             //Function block commando or error handling from MG
             UInt32[] paraValue = new UInt32[2];
-            // Every exception in the handler is swallowed. A malformed signal key or a failed
-            // conversion simply sends nothing.
+            // Every exception in the handler is logged and goes no further. A malformed signal key
+            // or a failed conversion sends nothing.
             try
             {
             StateObject sob = null;
@@ -969,8 +973,9 @@ namespace TPDataHolder
                 } 
             }
             }
-            catch
+            catch (Exception ex)
             {
+                m_log.Catastrophic("Sob_stateChanged", ex.ToString());
             }
         }
 

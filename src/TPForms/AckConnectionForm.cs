@@ -58,8 +58,14 @@ namespace TPForms
 		{
 			AckConnectionForm.TimeoutResponseDelegate d = new AckConnectionForm.TimeoutResponseDelegate(TimeoutResponse);
 			// BeginInvoke needs the window handle to exist. A tick that was queued before Dispose
-			// can still arrive after the form has closed.
-			BeginInvoke(d);
+			// can still arrive after the form has closed, and then there is nothing left to count.
+			try
+			{
+				BeginInvoke(d);
+			}
+			catch (InvalidOperationException)
+			{
+			}
 		}
 
 		private void TimeoutResponse()

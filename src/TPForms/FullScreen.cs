@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
@@ -13,6 +15,11 @@ namespace TPForms
         [DllImport("coredll.dll", SetLastError = true)]
         private static extern IntPtr MoveWindow(IntPtr hwnd, int x, int y, int w, int l, int repaint);
 
+        /// <summary>
+        /// Each form's bounds from before StartFullScreen, which StopFullScreen gives back.
+        /// </summary>
+        private static Dictionary<Form, Rectangle> m_normalBounds = new Dictionary<Form, Rectangle>();
+
         public static void StartFullScreen(Form form)
         {
             try
@@ -22,6 +29,7 @@ namespace TPForms
                 if (!PlatformDetection.IsPocketPC)
                 {
                     form.WindowState = FormWindowState.Normal;
+                    m_normalBounds[form] = form.Bounds;
                     IntPtr hwnd = form.Handle;
                     MoveWindow(hwnd, 0, 0, Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height, 1);
                 }
@@ -44,10 +52,16 @@ namespace TPForms
         {
             try
             {
-                // Only the non-PocketPC path is undone here. The PocketPC changes stay in place.
+                // Only the non-PocketPC path is undone here, back to the bounds the form had before.
+                // The PocketPC changes stay in place.
                 if (!PlatformDetection.IsPocketPC)
                 {
                     form.WindowState = FormWindowState.Normal;
+                    if (m_normalBounds.ContainsKey(form))
+                    {
+                        form.Bounds = m_normalBounds[form];
+                        m_normalBounds.Remove(form);
+                    }
                 }
             }
             catch { }

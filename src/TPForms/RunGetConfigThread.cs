@@ -345,8 +345,8 @@ namespace TPForms
 
             if (GET_CFG)
             {
-                // An empty directory skips the download without setting abort, so the dialog still
-                // closes with ConfigOk true.
+                // An empty directory means no configuration can be fetched, so the dialog closes
+                // with ConfigOk false.
                 m_MgConfigDir = TcpConnection.Instance.CMD_GetConfigDir();
 
                 if (m_MgConfigDir != string.Empty)
@@ -401,6 +401,10 @@ namespace TPForms
                         ShowNewProgressInFormBar(100);
 
                     }
+                }
+                else
+                {
+                    abort = true;
                 }
                 Thread.Sleep(200);
 
@@ -462,8 +466,8 @@ namespace TPForms
                     string TP_ConfigFile = Directories.AppConfPath + "\\" + currFileName;
                     m_log.Info("GraphicsFiles", TP_ConfigFile);
 
-                    // A failed download is only logged and the loop continues, so the dialog still
-                    // reports success.
+                    // A failed download is logged and the loop continues with the next file; the
+                    // dialog then reports the failure.
                     if (tcpInstance.CMD_GetTouchPanelFile(m_MgConfigDir + "\\" + currFileName, TP_ConfigFile))
                     {
                         m_log.Info("Result", "OK");
@@ -473,6 +477,7 @@ namespace TPForms
                     else
                     {
                         m_log.Info("Result", "ERROR");
+                        abort = true;
                         ShowNewProgressInFormBar(80);
                         Thread.Sleep(150);
                     }

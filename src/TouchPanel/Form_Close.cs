@@ -63,12 +63,15 @@ namespace TouchPanel
 			{
 				try
 				{
-					// Deletion errors are ignored; the restart goes ahead with whatever
-					// configuration is left.
 					System.IO.Directory.Delete(DirPath, true);
 				}
-				catch (Exception)
-				{}
+				catch (Exception ex)
+				{
+					// The old configuration could not be removed: say so and stay, instead of
+					// restarting with it.
+					MessageBox.Show(ex.Message, "Restart new configuration");
+					return;
+				}
 			}
 			
 		

@@ -54,7 +54,9 @@ namespace TouchPanel
         private BinaryReader m_BinReader = null;
 
         private Thread m_MgConnectionThread = null;
-        private static bool m_TlgrInProgress = false;
+        private static volatile bool m_TlgrInProgress = false;
+        // Taken while a thread waits for the line and claims it, so two threads never both do.
+        private static object m_TlgrSyncObj = new object();
         private bool m_CommErrors = false;
         private bool m_RunConnection = false;
         private bool m_ConnectionEstablished = false;
@@ -287,6 +289,12 @@ namespace TouchPanel
             {
                 bRet = false;
                 m_ConnectionEstablished = false;
+                // The socket of a failed connect is released before the next try makes another.
+                if (m_Client != null)
+                {
+                    m_Client.Close();
+                    m_Client = null;
+                }
             }
 
             return bRet;
@@ -475,6 +483,8 @@ namespace TouchPanel
                 m_WatchDog_ComunicationThread = new Thread(new ThreadStart(WatchDog_Comunication_Thread));
                 m_WatchDog_ComunicationThread.Name = "Comunication Thread watch dog";
                 m_WatchDog_ComunicationThread.Priority = ThreadPriority.Normal;
+                // Ends with the program's main window, as the connection thread does.
+                m_WatchDog_ComunicationThread.IsBackground = true;
                 m_WatchDog_ComunicationThread.Start();
                 WatchDogTimer_Comunication = 0;
             }
@@ -550,6 +560,7 @@ namespace TouchPanel
             m_MgConnectionThread = new Thread(new ThreadStart(MgConnectionMainThread));
             m_MgConnectionThread.Name = "Mg Comm Thread";
             m_MgConnectionThread.Priority = ThreadPriority.Normal;
+            m_MgConnectionThread.IsBackground = true;
             m_RunConnection = true;
             m_CommErrors = false;
             m_MgCommTimeOutTimer = new System.Threading.Timer(new TimerCallback(MgCommTimeOutEvent), null, -1, -1);
@@ -774,6 +785,13 @@ namespace TouchPanel
                                                         m_SourceObjCounter = m_SourceObjCounterLow;
                                                     }
                                                 }
+                                                else
+                                                {
+                                                    // Past the page's last object: start again at its first; a page
+                                                    // without objects ends the round.
+                                                    m_SourceObjCounter = m_SourceObjCounterLow;
+                                                    endvalue = m_SourceObjCounterHigh < 0;
+                                                }
                                             }
                                             else
                                             {
@@ -873,6 +891,7 @@ namespace TouchPanel
                                     alivedata = Instance.CMD_GetAliveTelegram();
                                     if (alivedata[0] == 0)
                                     {
+                                        LocalTOMHandle = alivedata[1];
                                         LocalTime = Util.HandleIniFile.GetInstance().GetLastConfigKey();
                                         //The HashTable has not been sent to Server - Get the info from multiplegetfunctionvalue
                                         CMD_GetMultipleFunctionValue(multipleData);
@@ -969,6 +988,8 @@ namespace TouchPanel
                     //Communication Manager thread to MG generated an exception
                     
                     m_CommErrors = true;
+                    // A telegram that threw half way no longer holds the line.
+                    m_TlgrInProgress = false;
                     m_log.Debug("MgComm", "Comm Errors Exception!!");
 
                     RaiseCommunicationErrorEvent();
@@ -1029,7 +1050,10 @@ namespace TouchPanel
         public bool CMD_SetSysTime(int[] data)
         {
             _cDisp.DispatchCustomMessage(CustomDispatchedMessage.TX_Message());
-            Check_for_pending_telegrams();
+            if (!Check_for_pending_telegrams())
+            {
+                return false;
+            }
 
             try
             {
@@ -1136,6 +1160,11 @@ namespace TouchPanel
                             filelenght = filelenght - read;
                             Thread.Sleep(25);
                         }
+                        else
+                        {
+                            // The stream ended before the announced length: the file is incomplete.
+                            throw new EndOfStreamException();
+                        }
                     }
                     ImageFile.Flush();
                     ImageFile.Close();
@@ -1185,7 +1214,7 @@ namespace TouchPanel
                 m_BinWriter.Write(ParamNr);
                 m_BinWriter.Write(ParamIndex);
 
-                bRet[1] = Convert.ToUInt32(m_BinReader.ReadInt32());
+                bRet[1] = (uint)m_BinReader.ReadInt32();
 
                 if (CoreDLL.Get_DEBUG_ENABLED())
                 {
@@ -1215,7 +1244,10 @@ namespace TouchPanel
         {
             bool bRet = false;
             _cDisp.DispatchCustomMessage(CustomDispatchedMessage.TX_Message());
-            Check_for_pending_telegrams();
+            if (!Check_for_pending_telegrams())
+            {
+                return bRet;
+            }
 
             try
             {
@@ -1252,7 +1284,10 @@ namespace TouchPanel
         {
             bool bRet = false;
             _cDisp.DispatchCustomMessage(CustomDispatchedMessage.TX_Message());
-            Check_for_pending_telegrams();
+            if (!Check_for_pending_telegrams())
+            {
+                return bRet;
+            }
 
             try
             {
@@ -1390,7 +1425,7 @@ namespace TouchPanel
                 m_BinWriter.Write(Convert.ToUInt32(FxId));
                 m_BinWriter.Write(Convert.ToUInt32(FunctionValue));
 
-                bRet[1] = Convert.ToUInt32(m_BinReader.ReadInt32());
+                bRet[1] = (uint)m_BinReader.ReadInt32();
 
                 if (CoreDLL.Get_DEBUG_ENABLED())
                 {
@@ -1601,20 +1636,23 @@ namespace TouchPanel
         {
             int timeout_ctr = 0;
 
-            while (m_TlgrInProgress == true && timeout_ctr < 600)
+            lock (m_TlgrSyncObj)
             {
-                Thread.Sleep(5);
-                timeout_ctr++;
-            }
+                while (m_TlgrInProgress == true && timeout_ctr < 600)
+                {
+                    Thread.Sleep(5);
+                    timeout_ctr++;
+                }
 
-            if (timeout_ctr >= 600)
-            {
-                return false;
-            }
+                if (timeout_ctr >= 600)
+                {
+                    return false;
+                }
 
-            timeout_ctr = 0;
-            m_TlgrInProgress = true;
-            return true;
+                timeout_ctr = 0;
+                m_TlgrInProgress = true;
+                return true;
+            }
         }
 
         private bool Check_for_pending_telegrams2()
@@ -1636,7 +1674,8 @@ namespace TouchPanel
             string[] SingleInfoToSearch;
             int conutbuffer;
 
-            for (i = 0; i < (m_SourceObjCounterHigh - 1); i++)
+            // m_SourceObjCounterHigh is the index of the page's last object.
+            for (i = 0; i <= m_SourceObjCounterHigh; i++)
             {
                 try
                 {

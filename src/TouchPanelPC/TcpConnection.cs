@@ -33,7 +33,9 @@ namespace TouchPanelPC
         // Protocol
         private bool m_CommErrors = false;
         private bool m_RunConnection = false;
-        private static bool m_TlgrInProgress = false;
+        private static volatile bool m_TlgrInProgress = false;
+        // Taken while a thread waits for the line and claims it, so two threads never both do.
+        private static object m_TlgrSyncObj = new object();
         private bool m_ConnectionEstablished = false;
         private bool m_ConnectCommand = false;
         private int m_TryCounter = 0;
@@ -486,6 +488,8 @@ namespace TouchPanelPC
                 m_WatchDog_ComunicationThread = new Thread(WatchDog_Comunication_Thread);
                 m_WatchDog_ComunicationThread.Name = "Comunication Thread watch dog";
                 m_WatchDog_ComunicationThread.Priority = ThreadPriority.Normal;
+                // Ends with the program's main window, as the connection thread does.
+                m_WatchDog_ComunicationThread.IsBackground = true;
                 m_WatchDog_ComunicationThread.Start();
 
                 WatchDogTimer_Comunication = 0;
@@ -547,6 +551,7 @@ namespace TouchPanelPC
             m_MgConnectionThread = new Thread(MgConnectionMainThread);
             m_MgConnectionThread.Name = "Mg Comm Thread";
             m_MgConnectionThread.Priority = ThreadPriority.Highest;
+            m_MgConnectionThread.IsBackground = true;
 
             m_RunConnection = true;
             m_CommErrors = false;
@@ -625,11 +630,11 @@ namespace TouchPanelPC
                                         //Determine next Signal/FunctionID to ask MG for   
                                         RequestThreshold++;
                                         StateObject StateObject = StateHolder.Instance.GetStateObject(m_SourceObjects[m_SourceObjCounterLow + m_SourceObjCounter++]);
-                                        string[] TmpString = StateObject.Signal.Split(',');
-                                        dbgActFxName = StateObject.Signal;
-                                        dbgActSignalType = TmpString[1];
 
                                         if ((StateObject != null) && (StateObject.IsTargetSignal == false)) {
+                                            string[] TmpString = StateObject.Signal.Split(',');
+                                            dbgActFxName = StateObject.Signal;
+                                            dbgActSignalType = TmpString[1];
                                             switch (StateObject.TpObjectType) {
                                                 case ("Touch_SignalLabel"):
                                                     if (CoreDLL.Get_DEBUG_ENABLED()) {
@@ -654,7 +659,7 @@ namespace TouchPanelPC
                                                     }
                                                     uint[] ReturnValueLabel = CMD_GetFunctionValues(Convert.ToUInt32(dbgActSignalType), 0);
                                                     if (ReturnValueLabel[0] == 0) {
-                                                        StateHolder.Instance.DicStateObjects[dbgActFxName].AnalinkValue = Convert.ToInt32(ReturnValueLabel[1]);
+                                                        StateHolder.Instance.DicStateObjects[dbgActFxName].AnalinkValue = (int)ReturnValueLabel[1];
                                                     }
                                                     else {
                                                         m_CommErrors = true;
@@ -692,7 +697,7 @@ namespace TouchPanelPC
                                                                                                         Convert.ToUInt32(TmpString[1]),
                                                                                                         Convert.ToUInt32(TmpString[2]));
                                                     if (ReturnValueAin[0] == 0) {
-                                                        StateHolder.Instance.DicStateObjects[dbgActFxName].AnalinkValue = Convert.ToInt32(ReturnValueAin[1]);
+                                                        StateHolder.Instance.DicStateObjects[dbgActFxName].AnalinkValue = (int)ReturnValueAin[1];
                                                     }
                                                     else {
                                                         m_CommErrors = true;
@@ -721,8 +726,6 @@ namespace TouchPanelPC
                                                 m_SourceObjCounterHigh++;
 
                                             }
-
-                                            m_SourceObjCounterLow = 0;
 
                                             //Restart source object counter
                                             m_SourceObjCounter = 0;
@@ -818,6 +821,7 @@ namespace TouchPanelPC
                                     uint[] ReturnValue = Instance.CMD_GetAliveTelegram();
                                     if (ReturnValue[0] == 0) {
                                         //Only save latest config key if Comm ok
+                                        returnedVal = ReturnValue[1];
                                         configKey = HandleIniFile.GetInstance().GetLastConfigKey();                                                                            
                                     }
                                     else {
@@ -908,10 +912,12 @@ namespace TouchPanelPC
         {
             bool rc = false;
 
-            while (m_TlgrInProgress) {
-                Thread.Sleep(100);
+            lock (m_TlgrSyncObj) {
+                while (m_TlgrInProgress) {
+                    Thread.Sleep(100);
+                }
+                m_TlgrInProgress = true;
             }
-            m_TlgrInProgress = true;
             try {
                 m_BinWriter.Write((UInt32)TEL_ID.CLOSE);
                 rc = m_BinReader.ReadBoolean();
@@ -930,10 +936,12 @@ namespace TouchPanelPC
         /// <param name="ReturnDateTime">Returned time from the system.</param>
         public bool CMD_GetSysTime(ref DateTime ReturnDateTime)
         {
-            while (m_TlgrInProgress) {
-                Thread.Sleep(100);
+            lock (m_TlgrSyncObj) {
+                while (m_TlgrInProgress) {
+                    Thread.Sleep(100);
+                }
+                m_TlgrInProgress = true;
             }
-            m_TlgrInProgress = true;
             try {
                 m_BinWriter.Write((UInt32)TEL_ID.GET_SYS_TIME);
 
@@ -1120,7 +1128,7 @@ namespace TouchPanelPC
                 m_BinWriter.Write(ParamIndex);
 
                 // Read and return value from MycroGate
-                ReturnValue[1] = Convert.ToUInt32(m_BinReader.ReadInt32());
+                ReturnValue[1] = (uint)m_BinReader.ReadInt32();
                 if (CoreDLL.Get_DEBUG_ENABLED()) {
                     Console.WriteLine("  ->OK!");
                 }
@@ -1288,17 +1296,19 @@ namespace TouchPanelPC
             ReturnValue[0] = 0;
             ReturnValue[1] = 0;
 
-            while (m_TlgrInProgress) {
-                Thread.Sleep(CommandWaitDelay);
+            lock (m_TlgrSyncObj) {
+                while (m_TlgrInProgress) {
+                    Thread.Sleep(CommandWaitDelay);
+                }
+                m_TlgrInProgress = true;
             }
-            m_TlgrInProgress = true;
             try {
 
                 m_BinWriter.Write((UInt32)TEL_ID.GET_FUNCTION_VALUES);
                 m_BinWriter.Write(FxId);
                 m_BinWriter.Write(FunctionValue);
 
-                ReturnValue[1] = Convert.ToUInt32(m_BinReader.ReadInt32());
+                ReturnValue[1] = (uint)m_BinReader.ReadInt32();
                 if (CoreDLL.Get_DEBUG_ENABLED()) {
                     Console.WriteLine("  ->OK!");
                 }
@@ -1342,6 +1352,11 @@ namespace TouchPanelPC
         public void CloseFormConnectionInProgress()
         {
             WindowTimeout = 0;
+            // Once its window is closed the next lost connection can show it again.
+            if (ConnectionInProgressThread != null) {
+                ConnectionInProgressThread.Join();
+                ConnectionInProgressThread = null;
+            }
         }
 
         /// <summary>
@@ -1400,19 +1415,21 @@ namespace TouchPanelPC
         private bool Check_for_pending_telegrams()
         {
             int Count = 0;
-            while (m_TlgrInProgress && Count <= 300) {
-                Count = Count + 1;
-                Thread.Sleep(CommandWaitDelay);
-            }
+            lock (m_TlgrSyncObj) {
+                while (m_TlgrInProgress && Count <= 300) {
+                    Count = Count + 1;
+                    Thread.Sleep(CommandWaitDelay);
+                }
 
-            //We have locked forever, this is no good
-            if (Count >= 300) {
-                return false;
-            }
-            else {
-                Count = 0;
-                m_TlgrInProgress = true;
-                return true;
+                //We have locked forever, this is no good
+                if (Count >= 300) {
+                    return false;
+                }
+                else {
+                    Count = 0;
+                    m_TlgrInProgress = true;
+                    return true;
+                }
             }
         }
 

@@ -402,6 +402,12 @@ namespace Util
                 if (LogInfo == false && entry.Level == Levels.Info)
                     return;
 
+                // Every entry that passes the level filter is kept for the UI as well.
+                lock (m_uiLogQueue)
+                {
+                    m_uiLogQueue.Enqueue(entry);
+                }
+
                 // Cleanup runs at most once per 30 minutes (1,800,000 ms), and only when an entry
                 // arrives. TickCount is signed, but the subtraction still gives the right gap
                 // after wrap-around.

@@ -92,7 +92,7 @@ namespace Util
 
         public static void FatalError(string text)
         {
-            m_instance.RaiseShowMsgBox(new MsgBoxEventArgs(MsgBoxType.Error, text, MsgBoxButtons.OK));
+            m_instance.RaiseShowMsgBox(new MsgBoxEventArgs(MsgBoxType.FatalError, text, MsgBoxButtons.OK));
         }
 
         public static bool OKCancel(string text)   

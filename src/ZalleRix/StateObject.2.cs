@@ -1,11 +1,11 @@
 namespace ZalleRix
 {
-    public class StateObject
+    /// <summary>
+    /// The second part of StateObject; Signal, the key StateHolder uses, is the property in the
+    /// first.
+    /// </summary>
+    public partial class StateObject
     {
-        /// <summary>
-        /// This is the key StateHolder uses. Changing it after adding does not rekey the entry.
-        /// </summary>
-        public string Signal;
         public string ControlType;
     }
 }

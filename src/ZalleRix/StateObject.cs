@@ -6,7 +6,7 @@ namespace ZalleRix
     /// One signal's digital state, analink value and car heating text. stateChanged fires only when
     /// a set actually changes one of these three values.
     /// </summary>
-    public class StateObject
+    public partial class StateObject
     {
         /// <summary>
         /// change state event handler

@@ -122,7 +122,7 @@ namespace TouchPanel.Tests
 
         public uint ControllerKey()
         {
-            return Convert.ToUInt32(Log("Alive -> ")[0].Substring(9), 16);
+            return Convert.ToUInt32(Log("Alive -> ").Last().Substring(9), 16);
         }
 
         /// <summary>

@@ -107,8 +107,14 @@ namespace TouchPanel.Tests
             using (PanelRun run = new PanelRun(15121))
             {
                 run.StartController();
-                run.WriteConf(SampleCfg(run).Replace("Sample panel", "Old panel"), 1);
+                string sample = SampleCfg(run);
+                run.WriteConf(sample.Replace("Sample panel", "Old panel"), 1);
+                // The controller has no configuration at first: the download fails and is tried again.
+                string controllerCfg = Path.Combine(run.ControllerDir, "Touch.cfg");
+                File.Delete(controllerCfg);
                 run.StartPanel();
+                PanelRun.WaitFor(() => run.Logged("GetTpFile " + run.ControllerDir + "\\Touch.cfg -> 0 bytes"), 60, "a failed download");
+                File.WriteAllText(controllerCfg, sample);
 
                 run.Window(PageForm, 90);
                 Assert.True(run.Logged("GetTpFile " + run.ControllerDir + "\\Touch.cfg"));

@@ -66,6 +66,15 @@ namespace TouchPanel.Tests
             Call(control, "OnClick", EventArgs.Empty);
         }
 
+        /// <summary>
+        /// One paint of the control, as its window would get it, into target.
+        /// </summary>
+        public static void Paint(Control control, System.Drawing.Bitmap target)
+        {
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(target))
+                Call(control, "OnPaint", new PaintEventArgs(g, new System.Drawing.Rectangle(0, 0, target.Width, target.Height)));
+        }
+
         static void Call(Control control, string method, EventArgs args)
         {
             control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null)

@@ -132,6 +132,15 @@ namespace TouchPanel.Tests
         }
 
         [Fact]
+        public void ADecimalValueStartsAtItsOwnDigits()
+        {
+            // 2.3 has no exact binary form: 2.3 * 100 comes out just below 230.
+            ValueSelector selector = new ValueSelector();
+            selector.CreateValueSelector(3, 2, false, 2.3);
+            Assert.Equal(2.3, selector.SelectorValue);
+        }
+
+        [Fact]
         public void AnalinkValueStaysWithinItsLimits()
         {
             UserControlAnalinkSelect select = new UserControlAnalinkSelect();

@@ -16,9 +16,10 @@ namespace TouchPanel.ControlWindow
         {
             InitializeComponent();
             this.Text = MenuText;
-            userControlCarHeatingSelect1.valore = carHeatingParameters;
             // who care if a checkbox event is raised  to give back control first day button and power car button
+            // Subscribed before the value is loaded, so the loaded schedules are checked too.
             userControlCarHeatingSelect1.CheckButtonEvent += new UserControlCarHeatingSelect.DaysCarChangedDelegate(ButtonEvent);
+            userControlCarHeatingSelect1.valore = carHeatingParameters;
         }
 
         /// <summary>
