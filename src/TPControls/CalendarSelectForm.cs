@@ -247,9 +247,7 @@ namespace TPControls
         {
             get
             {
-                int iReturn = 0;
-                
-                iReturn = (byte)valueSelector.SelectorValue;
+                int iReturn = (byte)valueSelector.SelectorValue;
                 iReturn <<= 8;
 
 

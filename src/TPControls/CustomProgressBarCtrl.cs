@@ -159,9 +159,9 @@ namespace TPControls
                  {
                      m_bufferBitmap.Dispose();
                  }
-                 m_bufferBitmap = new Bitmap(ClientSize.Width, ClientSize.Height);;
+                 m_bufferBitmap = new Bitmap(ClientSize.Width, ClientSize.Height);
             }
-            Graphics gphBuf = Graphics.FromImage(m_bufferBitmap as Image);
+            Graphics gphBuf = Graphics.FromImage(m_bufferBitmap);
             gphBuf.Clear(Color.Black);
             gphBuf.FillRectangle(Brushes.ButtonBackgroundDisabled, DpiX, DpiY, ClientSize.Width - (2 * DpiX), ClientSize.Height - (2 * DpiY));
             const string txt1 = "{0} %";
@@ -196,7 +196,7 @@ namespace TPControls
             }
             // Everything is drawn to the bitmap first and copied in one step, so the screen never
             // shows a half-drawn bar.
-            pe.Graphics.DrawImage(m_bufferBitmap as Image, 0, 0);
+            pe.Graphics.DrawImage(m_bufferBitmap, 0, 0);
             
             gphBuf.Dispose();
             base.OnPaint(pe);

@@ -106,15 +106,13 @@ namespace TPControls
             try
             {
                 System.Reflection.Assembly executingAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-                string fullName = executingAssembly.FullName.ToString();
+                string fullName = executingAssembly.FullName;
                 // Resource names are the assembly's simple name plus Resources and the file name,
                 // e.g. TouchPanel.Resources.ArrowUp96dpi.png.
                 string assemblyName = fullName.Split(',')[0];
 
                 string manifestName = string.Format("{0}.Resources.{1}", assemblyName, fileName);
-                Bitmap temp = new Bitmap(
-                    System.Reflection.Assembly.GetExecutingAssembly().
-                    GetManifestResourceStream(manifestName));
+                Bitmap temp = new Bitmap(executingAssembly.GetManifestResourceStream(manifestName));
 
                 // Scales from the 192-dpi source, e.g. at 144 dpi the factor is 0.75 and a 64 px
                 // wide image becomes 48 px.

@@ -44,8 +44,7 @@ namespace TPControls
 		/// </summary>
 		public RealTimeSelectForm(int numberOfIntegers, int numberOfDecimals, bool showSign, double initialValue, string MenuText)
 		{
-			int iConvert = 0;
-            iConvert = (int)initialValue;
+			int iConvert = (int)initialValue;
 
 			double Minutes			= (iConvert & 0x000000FF);
 			double Hours			= (iConvert & 0x0000FF00) >> 8; 
@@ -134,7 +133,7 @@ namespace TPControls
 
 				// The day mask goes in first so that two 8-bit shifts land it in bits 16-23.
 				// Example: m_CB_Man only, 12 and 30 give 68638.
-				iConvert = (int)DayByte;
+				iConvert = DayByte;
 				iConvert = iConvert << 8;
 				iConvert = iConvert + (byte)valueSelectorHours.SelectorValue;
 				iConvert = iConvert << 8;

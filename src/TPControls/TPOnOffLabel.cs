@@ -74,7 +74,7 @@ namespace TPControls
                 // Color.Name of a colour built by FromArgb is its hex ARGB value without leading
                 // zeros, so white is "ffffffff" when opaque and "ffffff" with alpha 0. Any other
                 // value takes the plain-colour branch.
-                if (BackColor.Name.ToString() == "ffffff" || BackColor.Name.ToString() == "ffffffff")
+                if (BackColor.Name == "ffffff" || BackColor.Name == "ffffffff")
                 {
                     try
                     {

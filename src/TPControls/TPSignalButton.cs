@@ -13,7 +13,7 @@ namespace TPControls
     {
         #region PrivateFields
         
-        ZalleRix.StateObject m_targetSignal;
+        StateObject m_targetSignal;
         readonly Log m_log;
         #endregion PrivateFields
 
@@ -58,9 +58,9 @@ namespace TPControls
                 else
                 {
                     if (m_targetSignal.DigitalState != StateDigital.ON)
-                        m_targetSignal.DigitalState = ZalleRix.StateDigital.ON;
+                        m_targetSignal.DigitalState = StateDigital.ON;
                     else
-                        m_targetSignal.DigitalState = ZalleRix.StateDigital.OFF;
+                        m_targetSignal.DigitalState = StateDigital.OFF;
                 }
             }
             catch (Exception ex)

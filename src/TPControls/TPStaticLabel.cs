@@ -33,7 +33,7 @@ namespace TPControls
                 this.Font = font.Font;
                 // For a color built from an int, Name is the hex of its ARGB value, so only white,
                 // opaque (0xFFFFFFFF) or with zero alpha (0x00FFFFFF), takes this path.
-                if (this.BackColor.Name.ToString() == "ffffff" || this.BackColor.Name.ToString() == "ffffffff")
+                if (this.BackColor.Name == "ffffff" || this.BackColor.Name == "ffffffff")
                 {
                     try
                     {
@@ -97,10 +97,9 @@ namespace TPControls
                     m_StaticLabelBgParent.Image = m_BmpText;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 //The Label is not added to the Panel, Parent is disposed--
-                string expMsg = ex.Message;
             }
             
         }
@@ -119,7 +118,7 @@ namespace TPControls
                     m_StaticLabelBgParent.Image = m_BmpText;
                     m_StaticLabelBgParent.BringToFront();
                 }
-                m_LabelDrawTimer.Enabled = false; ;
+                m_LabelDrawTimer.Enabled = false;
                 m_LabelDrawTimer.Dispose();
             }
             catch (Exception ex)

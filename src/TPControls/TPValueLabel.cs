@@ -158,7 +158,7 @@ namespace TPControls
                 // ("ffffffff") or with alpha 0 ("ffffff"), because the name of a colour built from
                 // ARGB is its hex value. For any other colour m_BgParent and both bitmaps stay null,
                 // and the label draws itself normally.
-                if (this.BackColor.Name.ToString() == "ffffff" || this.BackColor.Name.ToString() == "ffffffff")
+                if (this.BackColor.Name == "ffffff" || this.BackColor.Name == "ffffffff")
                 {
                     try
                     {
@@ -237,9 +237,8 @@ namespace TPControls
                     m_BgParent.Image = m_BmpText;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string tmpError = ex.Message;
             }
         }
 
