@@ -91,7 +91,7 @@ namespace TPControls
         /// Runs on the UI thread: drops the pending setting, stops the timer and restores the
         /// normal text color.
         /// </summary>
-        private void MethotDelgate()
+        private void ClearCurrentSet()
         {
             this.m_currentSet = Double.NaN;
             m_currentSetWait = false;
@@ -105,7 +105,7 @@ namespace TPControls
         /// </summary>
         private void CurrentSetInvalidate(object state)
         {
-            DelegateChangeForeColor dlg = new DelegateChangeForeColor(MethotDelgate);
+            DelegateChangeForeColor dlg = new DelegateChangeForeColor(ClearCurrentSet);
             try
             {
                 Invoke(dlg, null);
@@ -138,8 +138,8 @@ namespace TPControls
                 // "-Err-"; fields already read keep their values.
                 m_rMin = Convert.ToInt32(strArray[0]);
                 m_rMax = Convert.ToInt32(strArray[1]);
-                m_ScaleFactor = (string)strArray[2];
-                m_EngUnit = (string)strArray[3];
+                m_ScaleFactor = strArray[2];
+                m_EngUnit = strArray[3];
             }
             catch
             {
@@ -204,13 +204,13 @@ namespace TPControls
 										// Fraction at or below 0.25 rounds down, up to 0.75 goes
 										// to .5, above rounds up; for example 12.3 becomes 12.5
 										// and 12.8 becomes 13.
-										double parthink1 = rValue % 1;
+										double fraction1 = rValue % 1;
 										double Result2 = 0;
-										if (parthink1 <= 0.25)
+										if (fraction1 <= 0.25)
 											Result2 = Result3;
-										if (parthink1 > 0.25 && parthink1 <= 0.75)
+										if (fraction1 > 0.25 && fraction1 <= 0.75)
 											Result2 = Result3 + 0.5;
-										if (parthink1 > 0.75)
+										if (fraction1 > 0.75)
 											Result2 = Result3 + 1;
 
 										rValue = Result2 * 10;
@@ -225,13 +225,13 @@ namespace TPControls
 									// Floor, so a negative value's fraction is counted upwards
 									// from the whole number below it, as a positive one is.
 									int Result = (int)Math.Floor(rValue);
-									double parthink = rValue - Result;
+									double fraction = rValue - Result;
 									double Result1 = 0;
-									if (parthink <= 0.25)
+									if (fraction <= 0.25)
 										Result1 = Result;
-									if (parthink > 0.25 && parthink <= 0.75)
+									if (fraction > 0.25 && fraction <= 0.75)
 										Result1 = Result + 0.5;
-									if (parthink > 0.75)
+									if (fraction > 0.75)
 										Result1 = Result + 1;
 									rValue = Result1;
 									break;
@@ -246,11 +246,11 @@ namespace TPControls
 							else
 								rValue = m_currentSet;
 
-                            AnalinkSelectFormV2 AnalinkSelectForm = new AnalinkSelectFormV2(analinkType, settingFlag, false, rValue, Text + ": " + rValue.ToString("0.0"), m_EngUnit, m_rMax, m_rMin);
-                            AnalinkSelectForm.ShowDialog();
-                            if (AnalinkSelectForm.toChange)
+                            AnalinkSelectFormV2 analinkSelectForm = new AnalinkSelectFormV2(analinkType, settingFlag, false, rValue, Text + ": " + rValue.ToString("0.0"), m_EngUnit, m_rMax, m_rMin);
+                            analinkSelectForm.ShowDialog();
+                            if (analinkSelectForm.toChange)
                             {
-                                double newValue = AnalinkSelectForm.newValue;
+                                double newValue = analinkSelectForm.newValue;
                                 double calData = 0;
                                 this.ForeColor = Color.Blue;
                                 switch (m_ScaleFactor)
@@ -287,7 +287,7 @@ namespace TPControls
                                 m_currentSetWait = true;
                                 // Keeps the entered value and blue text for two minutes, then
                                 // reverts to showing the source value.
-                                InvalidateCurrentSetTimer.Change(120000, -1); ;
+                                InvalidateCurrentSetTimer.Change(120000, -1);
                                 //To produce toggle in the selected value for every click in OK Button
                                 m_targetSignal.AnalinkValue += 1;
                                 m_targetSignal.AnalinkValue -= 1;
@@ -310,23 +310,21 @@ namespace TPControls
                             //To produce 3 digit in value selector. and to avoid rounding of decimal
                             if (m_rMax == 35 && m_rMin == 10)
                             {
-                                // The integer part of this expression may be integer division if
-                                // AnalinkValue is integral, losing the fraction before rounding.
-                                rValue = (double)((m_SourceSignal.AnalinkValue * (35 - 10)) / 255 + 10) ;
+                                rValue = (m_SourceSignal.AnalinkValue * (35 - 10)) / 255 + 10;
                             }
                             else
                             {
                                 // Other ranges store tenths of a degree, so raw 215 shows 21.5.
-                                rValue = (double)((m_SourceSignal.AnalinkValue) / 10);
+                                rValue = m_SourceSignal.AnalinkValue / 10;
                             }
                             int Result = (int)rValue;
-                            double parthink = rValue % 1; 
+                            double fraction = rValue % 1; 
                             double Result1 = 0;
-                            if (parthink <= 0.25)
+                            if (fraction <= 0.25)
                                 Result1 = Result;
-                            if (parthink > 0.25 && parthink <= 0.75)
+                            if (fraction > 0.25 && fraction <= 0.75)
                                 Result1 = Result + 0.5;
-                            if (parthink > 0.75)
+                            if (fraction > 0.75)
                                 Result1 = Result + 1;
                             rValue = Result1;
                             if (m_currentSet.ToString() == Double.NaN.ToString())
@@ -337,19 +335,19 @@ namespace TPControls
                             else
                                 rValue = m_currentSet;
 
-                            AnalinkSelectFormV2 AnalinkSelectForm = new AnalinkSelectFormV2(analinkType, 1, true, rValue, Text, "°C", m_rMax, m_rMin);
-                            AnalinkSelectForm.ShowDialog();
-                            if (AnalinkSelectForm.toChange)
+                            AnalinkSelectFormV2 analinkSelectForm = new AnalinkSelectFormV2(analinkType, 1, true, rValue, Text, "°C", m_rMax, m_rMin);
+                            analinkSelectForm.ShowDialog();
+                            if (analinkSelectForm.toChange)
                             {
-                                double newValue = AnalinkSelectForm.newValue;
+                                double newValue = analinkSelectForm.newValue;
                                 if (m_rMax == 35 && m_rMin == 10)
                                 {
                                     // Converted to raw 0 to 255 for the 10 to 35 scale; for
                                     // example 22.5 gives 127.5, sent as 128.
                                     newValue = ((newValue - 10) * 255) / (35 - 10);
                                     this.ForeColor = Color.Blue;
-                                    rValue = (double)(newValue * (35 - 10) / 255 + 10);
-                                    m_currentSet = (double)(newValue * (35 - 10) / 255 + 10);
+                                    rValue = newValue * (35 - 10) / 255 + 10;
+                                    m_currentSet = newValue * (35 - 10) / 255 + 10;
                                     m_currentSetWait = true;
                                     InvalidateCurrentSetTimer.Change(120000, -1);
                                     m_targetSignal.AnalinkValue = Math.Ceiling(newValue);
@@ -419,11 +417,10 @@ namespace TPControls
                         }
                     default:
                         {
-                            ValueSelectForm ValueSelectForm = new ValueSelectForm(4, 0, false, m_SourceSignal.AnalinkValue, Text);
-                            DialogResult CurrentDialogResult = ValueSelectForm.ShowDialog();
-                            if (CurrentDialogResult == System.Windows.Forms.DialogResult.OK)
+                            ValueSelectForm valueSelectForm = new ValueSelectForm(4, 0, false, m_SourceSignal.AnalinkValue, Text);
+                            if (valueSelectForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                             {
-                                m_targetSignal.AnalinkValue = ValueSelectForm.SelectedValue;
+                                m_targetSignal.AnalinkValue = valueSelectForm.SelectedValue;
                             }
                             break;
                         }

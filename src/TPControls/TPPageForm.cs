@@ -60,8 +60,8 @@ namespace TPControls
         {
             if (this.InvokeRequired == true)
             {
-                setCallBack setFlash = new setCallBack(this.ForceCloseForm);
-                this.Invoke(setFlash);
+                setCallBack forceClose = new setCallBack(this.ForceCloseForm);
+                this.Invoke(forceClose);
             }
             else
             {
