@@ -659,23 +659,23 @@ namespace TouchPanel.ControlWindow
         }
 
         /// <summary>
-        /// Subscriptions are kept in h, the field that RaiseButtonEnableEvent invokes.
+        /// Subscriptions are kept in m_CheckButtonHandlers, the field that RaiseButtonEnableEvent invokes.
         /// </summary>
         public event DaysCarChangedDelegate CheckButtonEvent
         {
-            add { h += value; }
-            remove { h -= value; }
+            add { m_CheckButtonHandlers += value; }
+            remove { m_CheckButtonHandlers -= value; }
         }
 
         public void RaiseButtonEnableEvent()
         {
             // Nothing is raised while no handler is subscribed.
-            if (h != null)
+            if (m_CheckButtonHandlers != null)
             {
                 // The same args object is reused for every raise, and its flag is overwritten just
                 // before each call.
-                m_TestArgs.SomeCheckBoxChecked = buttonIsEnable;
-                h(m_TestArgs);
+                m_CheckButtonArgs.SomeCheckBoxChecked = buttonIsEnable;
+                m_CheckButtonHandlers(m_CheckButtonArgs);
             }
         }
 

@@ -374,7 +374,7 @@ namespace TouchPanel.ControlWindow
         /// must equal the code passed to the immediate call, or the repeats would move a different
         /// value.
         /// </summary>
-        private void buttonUpSetpint1_MouseDown(object sender, MouseEventArgs e)
+        private void buttonUpSetpoint1_MouseDown(object sender, MouseEventArgs e)
         {
             IncreaseValue(0);
             timer1.Interval = 500;
@@ -473,7 +473,7 @@ namespace TouchPanel.ControlWindow
         {
             try
             {
-                #region Suffittenlufting
+                #region Timer 1
                 if ((DOW & 0x01) == 0x01) { m_CB_Man1.Checked = true; }
                 else { m_CB_Man1.Checked = false; }
 
@@ -505,7 +505,7 @@ namespace TouchPanel.ControlWindow
         {
             try
             {
-                #region Suffittenlufting
+                #region Timer 2
                 if ((DOW & 0x01) == 0x01) { m_CB_Man2.Checked = true; }
                 else { m_CB_Man2.Checked = false; }
 
@@ -537,7 +537,7 @@ namespace TouchPanel.ControlWindow
         {
             try
             {
-                #region Suffittenlufting
+                #region Timer 3
                 if ((DOW & 0x01) == 0x01) { m_CB_Man3.Checked = true; }
                 else { m_CB_Man3.Checked = false; }
 
@@ -569,7 +569,7 @@ namespace TouchPanel.ControlWindow
         {
             try
             {
-                #region Suffittenlufting
+                #region Timer 4
                 if ((DOW & 0x01) == 0x01) { m_CB_Man4.Checked = true; }
                 else { m_CB_Man4.Checked = false; }
 
@@ -601,7 +601,7 @@ namespace TouchPanel.ControlWindow
         {
             try
             {
-                #region Suffittenlufting
+                #region Timer 5
                 if ((DOW & 0x01) == 0x01) { m_CB_Man5.Checked = true; }
                 else { m_CB_Man5.Checked = false; }
 
@@ -682,7 +682,7 @@ namespace TouchPanel.ControlWindow
         /// </summary>
         private void setRTCData(string[] tmpSplit)
         {
-            #region Suffittenlufting
+            #region Timer 1
             // Only an exact empty string selects the defaults. Any other text is parsed, and a
             // missing field or non-numeric text throws from the indexing or from Convert.
             if (tmpSplit[4] != "")
@@ -719,7 +719,7 @@ namespace TouchPanel.ControlWindow
                 labelHours1.Text = labelMinutes1.Text = "00";
             }
             #endregion
-            #region Natterlufting
+            #region Timer 2
             // Same record layout and empty-record defaults as the first row, stored at index 1
             // with the second row of controls.
             if (tmpSplit[5] != "")
@@ -750,7 +750,7 @@ namespace TouchPanel.ControlWindow
                 labelHours2.Text = labelMinutes2.Text = "00";
             }
             #endregion
-            #region Morgennedkjøling
+            #region Timer 3
             // Same layout and defaults again, for index 2.
             if (tmpSplit[6] != "")
             {
@@ -780,7 +780,7 @@ namespace TouchPanel.ControlWindow
                 labelHours3.Text = labelMinutes3.Text = "00";
             }
             #endregion
-            #region Varmakjøring
+            #region Timer 4
             // Same layout and defaults, for index 3.
             if (tmpSplit[7] != "")
             {
@@ -810,7 +810,7 @@ namespace TouchPanel.ControlWindow
                 labelHours4.Text = labelMinutes4.Text = "00";
             }
             #endregion
-            #region Timeravspark
+            #region Timer 5
             // Same layout and defaults, for index 4, the last row.
             if (tmpSplit[8] != "")
             {
@@ -846,7 +846,7 @@ namespace TouchPanel.ControlWindow
         /// Code 4 is the code that DecreaseValue maps to FromMonth[0], the from-month of the first
         /// stored schedule.
         /// </summary>
-        private void buttonUpHours_MouseDown(object sender, MouseEventArgs e)
+        private void buttonUpFromMonth_MouseDown(object sender, MouseEventArgs e)
         {
             IncreaseValue(4);
             timer1.Interval = 500;
@@ -859,7 +859,7 @@ namespace TouchPanel.ControlWindow
         /// <summary>
         /// Code 5 is the code that DecreaseValue maps to FromDay[0].
         /// </summary>
-        private void buttonUpMinutes_MouseDown(object sender, MouseEventArgs e)
+        private void buttonUpFromDay_MouseDown(object sender, MouseEventArgs e)
         {
             IncreaseValue(5);
             timer1.Interval = 500;
@@ -872,7 +872,7 @@ namespace TouchPanel.ControlWindow
         /// <summary>
         /// Code 6 is the code that DecreaseValue maps to toMonth[0].
         /// </summary>
-        private void buttonUPToMonth_MouseDown(object sender, MouseEventArgs e)
+        private void buttonUpToMonth_MouseDown(object sender, MouseEventArgs e)
         {
             IncreaseValue(6);
             timer1.Interval = 500;
@@ -942,7 +942,7 @@ namespace TouchPanel.ControlWindow
         /// <summary>
         /// Lowers FromMonth[0] and resets FromDay[0] to 1.
         /// </summary>
-        private void buttonDownHours_MouseDown(object sender, MouseEventArgs e)
+        private void buttonDownFromMonth_MouseDown(object sender, MouseEventArgs e)
         {
             DecreaseValue(4);
             timer1.Interval = 500;
@@ -955,7 +955,7 @@ namespace TouchPanel.ControlWindow
         /// <summary>
         /// Lowers FromDay[0], stopping at 1.
         /// </summary>
-        private void buttonDownMinutes_MouseDown(object sender, MouseEventArgs e)
+        private void buttonDownFromDay_MouseDown(object sender, MouseEventArgs e)
         {
             DecreaseValue(5);
             timer1.Interval = 500;

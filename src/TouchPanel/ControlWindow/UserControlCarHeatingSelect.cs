@@ -40,8 +40,8 @@ namespace TouchPanel.ControlWindow
         private double[] FromMonth = new double[5];
         private double[] ToDay = new double[5];
         private double[] toMonth = new double[5];
-        public DaysCarStatusChangedArgs m_TestArgs = new DaysCarStatusChangedArgs();
-        private DaysCarChangedDelegate h;
+        public DaysCarStatusChangedArgs m_CheckButtonArgs = new DaysCarStatusChangedArgs();
+        private DaysCarChangedDelegate m_CheckButtonHandlers;
 
         public UserControlCarHeatingSelect() {
             InitializeComponent();
@@ -749,7 +749,7 @@ namespace TouchPanel.ControlWindow
 		private System.Windows.Forms.TabPage tabPage5;
 		private System.Windows.Forms.TabPage tabPage6;
 		private System.Windows.Forms.GroupBox groupBox1;
-		private System.Windows.Forms.Button buttonUPToMonth;
+		private System.Windows.Forms.Button buttonUpToMonth;
 		private System.Windows.Forms.Label label12;
 		private System.Windows.Forms.Label labelToMonth1;
 		private System.Windows.Forms.Label label13;
@@ -758,13 +758,13 @@ namespace TouchPanel.ControlWindow
 		private System.Windows.Forms.Label labelToDay1;
 		private System.Windows.Forms.Button buttonUpToDay;
 		private System.Windows.Forms.GroupBox groupBoxFrom;
-		private System.Windows.Forms.Button buttonUpHours;
+		private System.Windows.Forms.Button buttonUpFromMonth;
 		private System.Windows.Forms.Label labelFromMonth1;
-		private System.Windows.Forms.Button buttonDownHours;
+		private System.Windows.Forms.Button buttonDownFromMonth;
 		private System.Windows.Forms.Label labelFromDay1;
-		private System.Windows.Forms.Button buttonUpMinutes;
+		private System.Windows.Forms.Button buttonUpFromDay;
 		private System.Windows.Forms.Label label14;
-		private System.Windows.Forms.Button buttonDownMinutes;
+		private System.Windows.Forms.Button buttonDownFromDay;
 		private System.Windows.Forms.Label label15;
 		private System.Windows.Forms.GroupBox groupBox2;
 		private System.Windows.Forms.Label label16;
