@@ -91,21 +91,20 @@ namespace TouchPanel.ControlWindow
         /// its tab index.
         /// </summary>
         private string getStringOfAllData() {
-            string str = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            string str7 = "";
-            int num = 0;
+            string result = "";
+            string settings = "";
+            string schedule1 = "";
+            string schedule2 = "";
+            string schedule3 = "";
+            string schedule4 = "";
+            string schedule5 = "";
+            int emptySchedules = 0;
             // Setpoints are written as tenths with no decimal separator, so this part of the text
             // does not depend on the culture: 4.5 is written as "45" and 10.0 as "100". The "0."
             // format rounds to a whole number, and 0.5 steps times ten are always whole.
-            string[] strArray = new string[] { this.time1.ToString("."), "|", this.time2.ToString("."), "|", (this.setpoint1 * 10.0).ToString("0."), "|", (this.setpoint2 * 10.0).ToString("0.") };
-            str2 = string.Concat(strArray);
+            settings = this.time1.ToString(".") + "|" + this.time2.ToString(".") + "|" + (this.setpoint1 * 10.0).ToString("0.") + "|" + (this.setpoint2 * 10.0).ToString("0.");
             // A schedule counts as active only when at least one weekday box is ticked. With none
-            // ticked, its dates and start time are dropped and it is only counted in num for the
+            // ticked, its dates and start time are dropped and it is only counted in emptySchedules for the
             // trailing separators.
             if (this.getDays0() != "0") {
                 // Entry layout is "FromDay/FromMonth,ToDay/ToMonth,mask,hours,minute". The doubles
@@ -113,129 +112,59 @@ namespace TouchPanel.ControlWindow
                 // print without a fraction. A range from 1/11 to 31/3 on mask 31 at 6:30 gives
                 // "1/11,31/3,31,6,30". Hours and minutes are not zero-padded here, unlike on the
                 // labels.
-                object[] objArray2 = new object[13];
-                objArray2[0] = this.FromDay[0];
-                objArray2[1] = "/";
-                objArray2[2] = this.FromMonth[0];
-                objArray2[3] = ",";
-                objArray2[4] = this.ToDay[0];
-                objArray2[5] = "/";
-                objArray2[6] = this.toMonth[0];
-                objArray2[7] = ",";
-                objArray2[8] = this.getDays0();
-                objArray2[9] = ",";
-                objArray2[10] = this.hours[0];
-                objArray2[11] = ",";
-                objArray2[12] = this.minute[0];
-                str3 = string.Concat(objArray2);
+                schedule1 = this.FromDay[0] + "/" + this.FromMonth[0] + "," + this.ToDay[0] + "/" + this.toMonth[0] + "," + this.getDays0() + "," + this.hours[0] + "," + this.minute[0];
             } else {
-                str3 = "";
-                num++;
+                schedule1 = "";
+                emptySchedules++;
             }
             if (this.getDays1() != "0") {
-                object[] objArray3 = new object[13];
-                objArray3[0] = this.FromDay[1];
-                objArray3[1] = "/";
-                objArray3[2] = this.FromMonth[1];
-                objArray3[3] = ",";
-                objArray3[4] = this.ToDay[1];
-                objArray3[5] = "/";
-                objArray3[6] = this.toMonth[1];
-                objArray3[7] = ",";
-                objArray3[8] = this.getDays1();
-                objArray3[9] = ",";
-                objArray3[10] = this.hours[1];
-                objArray3[11] = ",";
-                objArray3[12] = this.minute[1];
-                str4 = string.Concat(objArray3);
+                schedule2 = this.FromDay[1] + "/" + this.FromMonth[1] + "," + this.ToDay[1] + "/" + this.toMonth[1] + "," + this.getDays1() + "," + this.hours[1] + "," + this.minute[1];
             } else {
-                str4 = "";
-                num++;
+                schedule2 = "";
+                emptySchedules++;
             }
             if (this.getDays2() != "0") {
-                object[] objArray4 = new object[13];
-                objArray4[0] = this.FromDay[2];
-                objArray4[1] = "/";
-                objArray4[2] = this.FromMonth[2];
-                objArray4[3] = ",";
-                objArray4[4] = this.ToDay[2];
-                objArray4[5] = "/";
-                objArray4[6] = this.toMonth[2];
-                objArray4[7] = ",";
-                objArray4[8] = this.getDays2();
-                objArray4[9] = ",";
-                objArray4[10] = this.hours[2];
-                objArray4[11] = ",";
-                objArray4[12] = this.minute[2];
-                str5 = string.Concat(objArray4);
+                schedule3 = this.FromDay[2] + "/" + this.FromMonth[2] + "," + this.ToDay[2] + "/" + this.toMonth[2] + "," + this.getDays2() + "," + this.hours[2] + "," + this.minute[2];
             } else {
-                str5 = "";
-                num++;
+                schedule3 = "";
+                emptySchedules++;
             }
             if (this.getDays3() != "0") {
-                object[] objArray5 = new object[13];
-                objArray5[0] = this.FromDay[3];
-                objArray5[1] = "/";
-                objArray5[2] = this.FromMonth[3];
-                objArray5[3] = ",";
-                objArray5[4] = this.ToDay[3];
-                objArray5[5] = "/";
-                objArray5[6] = this.toMonth[3];
-                objArray5[7] = ",";
-                objArray5[8] = this.getDays3();
-                objArray5[9] = ",";
-                objArray5[10] = this.hours[3];
-                objArray5[11] = ",";
-                objArray5[12] = this.minute[3];
-                str6 = string.Concat(objArray5);
+                schedule4 = this.FromDay[3] + "/" + this.FromMonth[3] + "," + this.ToDay[3] + "/" + this.toMonth[3] + "," + this.getDays3() + "," + this.hours[3] + "," + this.minute[3];
             } else {
-                str6 = "";
-                num++;
+                schedule4 = "";
+                emptySchedules++;
             }
             if (this.getDays4() != "0") {
-                object[] objArray6 = new object[13];
-                objArray6[0] = this.FromDay[4];
-                objArray6[1] = "/";
-                objArray6[2] = this.FromMonth[4];
-                objArray6[3] = ",";
-                objArray6[4] = this.ToDay[4];
-                objArray6[5] = "/";
-                objArray6[6] = this.toMonth[4];
-                objArray6[7] = ",";
-                objArray6[8] = this.getDays4();
-                objArray6[9] = ",";
-                objArray6[10] = this.hours[4];
-                objArray6[11] = ",";
-                objArray6[12] = this.minute[4];
-                str7 = string.Concat(objArray6);
+                schedule5 = this.FromDay[4] + "/" + this.FromMonth[4] + "," + this.ToDay[4] + "/" + this.toMonth[4] + "," + this.getDays4() + "," + this.hours[4] + "," + this.minute[4];
             } else {
-                str7 = "";
-                num++;
+                schedule5 = "";
+                emptySchedules++;
             }
             // Each schedule slot closes with its own '|', so the text ends in '|' even when all
             // five are active.
-            str = str2 + "|";
-            if (str3 != "") {
-                str = str + str3 + "|";
+            result = settings + "|";
+            if (schedule1 != "") {
+                result = result + schedule1 + "|";
             }
-            if (str4 != "") {
-                str = str + str4 + "|";
+            if (schedule2 != "") {
+                result = result + schedule2 + "|";
             }
-            if (str5 != "") {
-                str = str + str5 + "|";
+            if (schedule3 != "") {
+                result = result + schedule3 + "|";
             }
-            if (str6 != "") {
-                str = str + str6 + "|";
+            if (schedule4 != "") {
+                result = result + schedule4 + "|";
             }
-            if (str7 != "") {
-                str = str + str7 + "|";
+            if (schedule5 != "") {
+                result = result + schedule5 + "|";
             }
             // Adds one bare '|' per skipped schedule, which keeps the slot count at five. With
             // only the first and fourth tabs active, the result is "t1|t2|s1|s2|A|D||||".
-            for (int i = 0; i < num; i++) {
-                str = str + "|";
+            for (int i = 0; i < emptySchedules; i++) {
+                result = result + "|";
             }
-            return str;
+            return result;
         }
 
         /// <summary>
@@ -246,160 +175,145 @@ namespace TouchPanel.ControlWindow
         /// the result with "0" to decide whether the schedule is written.
         /// </summary>
         public string getDays0() {
-            string str = "";
-            int num = 0;
-            byte num2 = 0;
+            byte days = 0;
             if (this.m_CB_Man1.Checked) {
-                num2 = (byte)(num2 | 1);
+                days |= 1;
             }
             if (this.m_CB_Tirs1.Checked) {
-                num2 = (byte)(num2 | 2);
+                days |= 2;
             }
             if (this.m_CB_Ons1.Checked) {
-                num2 = (byte)(num2 | 4);
+                days |= 4;
             }
             if (this.m_CB_Tors1.Checked) {
-                num2 = (byte)(num2 | 8);
+                days |= 8;
             }
             if (this.m_CB_Fre1.Checked) {
-                num2 = (byte)(num2 | 0x10);
+                days |= 0x10;
             }
             if (this.m_CB_Lordag1.Checked) {
-                num2 = (byte)(num2 | 0x20);
+                days |= 0x20;
             }
             if (this.m_CB_Sondag1.Checked) {
-                num2 = (byte)(num2 | 0x40);
+                days |= 0x40;
             }
-            num = num2;
-            return (str = num.ToString());
+            return days.ToString();
         }
 
         /// <summary>
         /// Same bit layout as getDays0, read from the second tab's boxes (names ending in 2).
         /// </summary>
         public string getDays1() {
-            string str = "";
-            int num = 0;
-            byte num2 = 0;
+            byte days = 0;
             if (this.m_CB_Man2.Checked) {
-                num2 = (byte)(num2 | 1);
+                days |= 1;
             }
             if (this.m_CB_Tirs2.Checked) {
-                num2 = (byte)(num2 | 2);
+                days |= 2;
             }
             if (this.m_CB_Ons2.Checked) {
-                num2 = (byte)(num2 | 4);
+                days |= 4;
             }
             if (this.m_CB_Tors2.Checked) {
-                num2 = (byte)(num2 | 8);
+                days |= 8;
             }
             if (this.m_CB_Fre2.Checked) {
-                num2 = (byte)(num2 | 0x10);
+                days |= 0x10;
             }
             if (this.m_CB_Lordag2.Checked) {
-                num2 = (byte)(num2 | 0x20);
+                days |= 0x20;
             }
             if (this.m_CB_Sondag2.Checked) {
-                num2 = (byte)(num2 | 0x40);
+                days |= 0x40;
             }
-            num = num2;
-            return (str = num.ToString());
+            return days.ToString();
         }
 
         /// <summary>
         /// Same bit layout as getDays0, read from the third tab's boxes (names ending in 3).
         /// </summary>
         public string getDays2() {
-            string str = "";
-            int num = 0;
-            byte num2 = 0;
+            byte days = 0;
             if (this.m_CB_Man3.Checked) {
-                num2 = (byte)(num2 | 1);
+                days |= 1;
             }
             if (this.m_CB_Tirs3.Checked) {
-                num2 = (byte)(num2 | 2);
+                days |= 2;
             }
             if (this.m_CB_Ons3.Checked) {
-                num2 = (byte)(num2 | 4);
+                days |= 4;
             }
             if (this.m_CB_Tors3.Checked) {
-                num2 = (byte)(num2 | 8);
+                days |= 8;
             }
             if (this.m_CB_Fre3.Checked) {
-                num2 = (byte)(num2 | 0x10);
+                days |= 0x10;
             }
             if (this.m_CB_Lordag3.Checked) {
-                num2 = (byte)(num2 | 0x20);
+                days |= 0x20;
             }
             if (this.m_CB_Sondag3.Checked) {
-                num2 = (byte)(num2 | 0x40);
+                days |= 0x40;
             }
-            num = num2;
-            return (str = num.ToString());
+            return days.ToString();
         }
 
         /// <summary>
         /// Same bit layout as getDays0, read from the fourth tab's boxes (names ending in 4).
         /// </summary>
         public string getDays3() {
-            string str = "";
-            int num = 0;
-            byte num2 = 0;
+            byte days = 0;
             if (this.m_CB_Man4.Checked) {
-                num2 = (byte)(num2 | 1);
+                days |= 1;
             }
             if (this.m_CB_Tirs4.Checked) {
-                num2 = (byte)(num2 | 2);
+                days |= 2;
             }
             if (this.m_CB_Ons4.Checked) {
-                num2 = (byte)(num2 | 4);
+                days |= 4;
             }
             if (this.m_CB_Tors4.Checked) {
-                num2 = (byte)(num2 | 8);
+                days |= 8;
             }
             if (this.m_CB_Fre4.Checked) {
-                num2 = (byte)(num2 | 0x10);
+                days |= 0x10;
             }
             if (this.m_CB_Lordag4.Checked) {
-                num2 = (byte)(num2 | 0x20);
+                days |= 0x20;
             }
             if (this.m_CB_Sondag4.Checked) {
-                num2 = (byte)(num2 | 0x40);
+                days |= 0x40;
             }
-            num = num2;
-            return (str = num.ToString());
+            return days.ToString();
         }
 
         /// <summary>
         /// Same bit layout as getDays0, read from the fifth tab's boxes (names ending in 5).
         /// </summary>
         public string getDays4() {
-            string str = "";
-            int num = 0;
-            byte num2 = 0;
+            byte days = 0;
             if (this.m_CB_Man5.Checked) {
-                num2 = (byte)(num2 | 1);
+                days |= 1;
             }
             if (this.m_CB_Tirs5.Checked) {
-                num2 = (byte)(num2 | 2);
+                days |= 2;
             }
             if (this.m_CB_Ons5.Checked) {
-                num2 = (byte)(num2 | 4);
+                days |= 4;
             }
             if (this.m_CB_Tors5.Checked) {
-                num2 = (byte)(num2 | 8);
+                days |= 8;
             }
             if (this.m_CB_Fre5.Checked) {
-                num2 = (byte)(num2 | 0x10);
+                days |= 0x10;
             }
             if (this.m_CB_Lordag5.Checked) {
-                num2 = (byte)(num2 | 0x20);
+                days |= 0x20;
             }
             if (this.m_CB_Sondag5.Checked) {
-                num2 = (byte)(num2 | 0x40);
+                days |= 0x40;
             }
-            num = num2;
-            return (str = num.ToString());
+            return days.ToString();
         }
 
         /// <summary>
@@ -410,16 +324,6 @@ namespace TouchPanel.ControlWindow
         /// outside 0 to 33 does nothing.
         /// </summary>
         private void IncreaseValue(int type) {
-            int num;
-            int num2;
-            int num3;
-            int num4;
-            int num5;
-            int num6;
-            int num7;
-            int num8;
-            int num9;
-            int num10;
             switch (type) {
                 case 0:
                     // A step that would pass the limit is refused, not clamped. A setpoint of 9.7
@@ -484,8 +388,7 @@ namespace TouchPanel.ControlWindow
                 case 5:
                     // The day's upper bound comes from DaysInMonth for the month currently
                     // selected, with the month cast to int for that call.
-                    num = this.DaysInMonth((int)this.FromMonth[0]);
-                    if ((this.FromDay[0] + 1.0) <= num) {
+                    if ((this.FromDay[0] + 1.0) <= this.DaysInMonth((int)this.FromMonth[0])) {
                         this.FromDay[0]++;
                         this.labelFromDay1.Text = this.FromDay[0].ToString(".");
                     }
@@ -503,8 +406,7 @@ namespace TouchPanel.ControlWindow
                     return;
 
                 case 7:
-                    num2 = this.DaysInMonth((int)this.toMonth[0]);
-                    if ((this.ToDay[0] + 1.0) <= num2) {
+                    if ((this.ToDay[0] + 1.0) <= this.DaysInMonth((int)this.toMonth[0])) {
                         this.ToDay[0]++;
                         this.labelToDay1.Text = this.ToDay[0].ToString(".");
                     }
@@ -536,8 +438,7 @@ namespace TouchPanel.ControlWindow
                     return;
 
                 case 11:
-                    num3 = this.DaysInMonth((int)this.FromMonth[1]);
-                    if ((this.FromDay[1] + 1.0) <= num3) {
+                    if ((this.FromDay[1] + 1.0) <= this.DaysInMonth((int)this.FromMonth[1])) {
                         this.FromDay[1]++;
                         this.labelFromDay2.Text = this.FromDay[1].ToString(".");
                     }
@@ -553,8 +454,7 @@ namespace TouchPanel.ControlWindow
                     return;
 
                 case 13:
-                    num4 = this.DaysInMonth((int)this.toMonth[1]);
-                    if ((this.ToDay[1] + 1.0) <= num4) {
+                    if ((this.ToDay[1] + 1.0) <= this.DaysInMonth((int)this.toMonth[1])) {
                         this.ToDay[1]++;
                         this.labelToDay2.Text = this.ToDay[1].ToString(".");
                     }
@@ -584,8 +484,7 @@ namespace TouchPanel.ControlWindow
                     return;
 
                 case 17:
-                    num5 = this.DaysInMonth((int)this.FromMonth[2]);
-                    if ((this.FromDay[2] + 1.0) <= num5) {
+                    if ((this.FromDay[2] + 1.0) <= this.DaysInMonth((int)this.FromMonth[2])) {
                         this.FromDay[2]++;
                         this.labelFromDay3.Text = this.FromDay[2].ToString(".");
                     }
@@ -601,8 +500,7 @@ namespace TouchPanel.ControlWindow
                     return;
 
                 case 19:
-                    num6 = this.DaysInMonth((int)this.toMonth[2]);
-                    if ((this.ToDay[2] + 1.0) <= num6) {
+                    if ((this.ToDay[2] + 1.0) <= this.DaysInMonth((int)this.toMonth[2])) {
                         this.ToDay[2]++;
                         this.labelToDay3.Text = this.ToDay[2].ToString(".");
                     }
@@ -632,8 +530,7 @@ namespace TouchPanel.ControlWindow
                     return;
 
                 case 23:
-                    num7 = this.DaysInMonth((int)this.FromMonth[3]);
-                    if ((this.FromDay[3] + 1.0) <= num7) {
+                    if ((this.FromDay[3] + 1.0) <= this.DaysInMonth((int)this.FromMonth[3])) {
                         this.FromDay[3]++;
                         this.labelFromDay4.Text = this.FromDay[3].ToString(".");
                     }
@@ -649,8 +546,7 @@ namespace TouchPanel.ControlWindow
                     return;
 
                 case 25:
-                    num8 = this.DaysInMonth((int)this.toMonth[3]);
-                    if ((this.ToDay[3] + 1.0) <= num8) {
+                    if ((this.ToDay[3] + 1.0) <= this.DaysInMonth((int)this.toMonth[3])) {
                         this.ToDay[3]++;
                         this.labelToDay4.Text = this.ToDay[3].ToString(".");
                     }
@@ -680,8 +576,7 @@ namespace TouchPanel.ControlWindow
                     return;
 
                 case 29:
-                    num9 = this.DaysInMonth((int)this.FromMonth[4]);
-                    if ((this.FromDay[4] + 1.0) <= num9) {
+                    if ((this.FromDay[4] + 1.0) <= this.DaysInMonth((int)this.FromMonth[4])) {
                         this.FromDay[4]++;
                         this.labelFromDay5.Text = this.FromDay[4].ToString(".");
                     }
@@ -697,8 +592,7 @@ namespace TouchPanel.ControlWindow
                     return;
 
                 case 31:
-                    num10 = this.DaysInMonth((int)this.toMonth[4]);
-                    if ((this.ToDay[4] + 1.0) <= num10) {
+                    if ((this.ToDay[4] + 1.0) <= this.DaysInMonth((int)this.toMonth[4])) {
                         this.ToDay[4]++;
                         this.labelToDay5.Text = this.ToDay[4].ToString(".");
                     }
