@@ -17,7 +17,7 @@ namespace TouchPanel.ControlWindow
         {
             InitializeComponent();
             Text = MenuText;
-            userControlTimerSelect1.Decimal = numberOfDecimals; ;
+            userControlTimerSelect1.Decimal = numberOfDecimals;
             userControlTimerSelect1.valore = initialValue;
         }
         private void buttonCancel_Click(object sender, EventArgs e)

@@ -88,20 +88,20 @@ namespace TouchPanel.ControlWindow
             switch (type)
             {
                 case 0: //seconds
-                    TimeSpan tsIncreaseSeconds = new TimeSpan(0, 0, (int)this.valore);
-                    if (tsIncreaseSeconds.Seconds - 1 >= 0)
+                    TimeSpan tsDecreaseSeconds = new TimeSpan(0, 0, (int)this.valore);
+                    if (tsDecreaseSeconds.Seconds - 1 >= 0)
                         this.valore = this.valore - 1;
                     break;
 
                 case 1: //minutes
-                    TimeSpan tsIncreaseMinutes = new TimeSpan(0, 0, (int)this.valore);
-                    if (tsIncreaseMinutes.Minutes - 1 >= 0)
+                    TimeSpan tsDecreaseMinutes = new TimeSpan(0, 0, (int)this.valore);
+                    if (tsDecreaseMinutes.Minutes - 1 >= 0)
                         this.valore = this.valore - 60;
                     break;
 
                 case 2: //hours
-                    TimeSpan tsIncreaseHours = new TimeSpan(0, 0, (int)this.valore);
-                    if (tsIncreaseHours.Hours - 1 >= 0)
+                    TimeSpan tsDecreaseHours = new TimeSpan(0, 0, (int)this.valore);
+                    if (tsDecreaseHours.Hours - 1 >= 0)
                         this.valore = this.valore - 3600;
                     break;
             }
