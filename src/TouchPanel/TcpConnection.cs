@@ -714,36 +714,36 @@ namespace TouchPanel
                                                         {
                                                             case "Touch_SignalLabel":
                                                                 multipleLocalstr += "A,";
-                                                                multipleLocalstr += arrayTemp[1].ToString();
+                                                                multipleLocalstr += arrayTemp[1];
                                                                 multipleLocalstr += "/" + temp;
                                                                 break;
                                                             case "Touch_ValueLabel":
                                                                 multipleLocalstr += "B,";
-                                                                multipleLocalstr += arrayTemp[1].ToString() + ",";
+                                                                multipleLocalstr += arrayTemp[1] + ",";
                                                                 multipleLocalstr += "0";
                                                                 multipleLocalstr += "/" + temp;
                                                                 break;
                                                             case "Touch_SignalImage":
                                                                 multipleLocalstr += "C,";
-                                                                multipleLocalstr += arrayTemp[1].ToString();
+                                                                multipleLocalstr += arrayTemp[1];
                                                                 multipleLocalstr += "/" + temp;
                                                                 break;
                                                             case "Touch_ValueSet":
                                                                 multipleLocalstr += "D,";
-                                                                multipleLocalstr += arrayTemp[0].ToString() + ",";
-                                                                multipleLocalstr += arrayTemp[1].ToString() + ",";
-                                                                multipleLocalstr += arrayTemp[2].ToString();
+                                                                multipleLocalstr += arrayTemp[0] + ",";
+                                                                multipleLocalstr += arrayTemp[1] + ",";
+                                                                multipleLocalstr += arrayTemp[2];
                                                                 multipleLocalstr += "/" + temp;
                                                                 break;
                                                             case "Touch_ValueSetCarHeating":
                                                                 multipleLocalstr += "E,";
-                                                                multipleLocalstr += arrayTemp[0].ToString() + ",";
+                                                                multipleLocalstr += arrayTemp[0] + ",";
                                                                 multipleLocalstr += "5,";
-                                                                multipleLocalstr += arrayTemp[2].ToString();
+                                                                multipleLocalstr += arrayTemp[2];
                                                                 multipleLocalstr += "/";
-                                                                multipleLocalstr += arrayTemp[0].ToString() + ",";
+                                                                multipleLocalstr += arrayTemp[0] + ",";
                                                                 multipleLocalstr += "5,";
-                                                                multipleLocalstr += arrayTemp[2].ToString();
+                                                                multipleLocalstr += arrayTemp[2];
                                                                 break;
 
                                                         }
@@ -1006,7 +1006,7 @@ namespace TouchPanel
 
             try
             {
-                m_BinWriter.Write((uint)1);
+                m_BinWriter.Write((uint)TpProtocolCommands.Close);
                 bRet = m_BinReader.ReadBoolean();
                 _cDisp.DispatchCustomMessage(CustomDispatchedMessage.RX_Message());
             }
@@ -1025,7 +1025,7 @@ namespace TouchPanel
 
             try
             {
-                m_BinWriter.Write((uint)2);
+                m_BinWriter.Write((uint)TpProtocolCommands.GetSysTime);
                 int year = m_BinReader.ReadInt32();
                 int month = m_BinReader.ReadInt32();
                 int dayOfWeek = m_BinReader.ReadInt32();
@@ -1057,7 +1057,7 @@ namespace TouchPanel
 
             try
             {
-                m_BinWriter.Write((uint)150);
+                m_BinWriter.Write((uint)TpProtocolCommands.SetSysTime);
                 m_BinWriter.Write((uint)data[0]);
                 m_BinWriter.Write((uint)data[1]);
                 m_BinWriter.Write((uint)data[2]);
@@ -1091,7 +1091,7 @@ namespace TouchPanel
 
             try
             {
-                m_BinWriter.Write((uint)10);
+                m_BinWriter.Write((uint)TpProtocolCommands.GetTsAliveData);
                 bRet[1] = m_BinReader.ReadUInt32();
                 _cDisp.DispatchCustomMessage(CustomDispatchedMessage.RX_Message());
             }
@@ -1112,7 +1112,7 @@ namespace TouchPanel
             DownloadFileInProgress = true;
             try
             {
-                m_BinWriter.Write((uint)15);
+                m_BinWriter.Write((uint)TpProtocolCommands.GetConfigDir);
                 bRet = m_BinReader.ReadString();
                 _cDisp.DispatchCustomMessage(CustomDispatchedMessage.RX_Message());
             }
@@ -1136,9 +1136,9 @@ namespace TouchPanel
             Check_for_pending_telegrams();
             try
             {
-                m_BinWriter.Write((uint)16);
+                m_BinWriter.Write((uint)TpProtocolCommands.GetTpFile);
                 ResendValue = m_BinReader.ReadUInt32();
-                if (ResendValue != (uint)16)
+                if (ResendValue != (uint)TpProtocolCommands.GetTpFile)
                 {
                     filelenght = 0;
                 }
@@ -1209,8 +1209,8 @@ namespace TouchPanel
             }
             try
             {
-                m_BinWriter.Write((uint)20);
-                m_BinWriter.Write(Convert.ToUInt32(FxId));
+                m_BinWriter.Write((uint)TpProtocolCommands.GetParamValue);
+                m_BinWriter.Write(FxId);
                 m_BinWriter.Write(ParamNr);
                 m_BinWriter.Write(ParamIndex);
 
@@ -1251,8 +1251,8 @@ namespace TouchPanel
 
             try
             {
-                m_BinWriter.Write((uint)101);
-                m_BinWriter.Write(Convert.ToUInt32(FxId));
+                m_BinWriter.Write((uint)TpProtocolCommands.SetMultiFunctionValues);
+                m_BinWriter.Write(FxId);
                 m_BinWriter.Write(ParamNr);
                 m_BinWriter.Write(ParamIndex);
                 m_BinWriter.Write(NewParamValue);
@@ -1291,8 +1291,8 @@ namespace TouchPanel
 
             try
             {
-                m_BinWriter.Write((uint)21);
-                m_BinWriter.Write(Convert.ToUInt32(FxId));
+                m_BinWriter.Write((uint)TpProtocolCommands.SetParamValue);
+                m_BinWriter.Write(FxId);
                 m_BinWriter.Write(ParamNr);
                 m_BinWriter.Write(ParamIndex);
                 m_BinWriter.Write(NewParamValue);
@@ -1330,8 +1330,8 @@ namespace TouchPanel
             }
             try
             {
-                m_BinWriter.Write((uint)22);
-                m_BinWriter.Write(Convert.ToUInt32(FxId));
+                m_BinWriter.Write((uint)TpProtocolCommands.GetFunctionState);
+                m_BinWriter.Write(FxId);
                 bTmpDigState = m_BinReader.ReadBoolean();
 
                 if (bTmpDigState == true)
@@ -1379,8 +1379,8 @@ namespace TouchPanel
             }
             try
             {
-                m_BinWriter.Write((uint)23);
-                m_BinWriter.Write(Convert.ToUInt32(FxId));
+                m_BinWriter.Write((uint)TpProtocolCommands.SetFunctionInput);
+                m_BinWriter.Write(FxId);
                 m_BinWriter.Write(InputNr);
                 m_BinWriter.Write(NewState);
                 bTmpDigState = m_BinReader.ReadBoolean();
@@ -1421,9 +1421,9 @@ namespace TouchPanel
             }
             try
             {
-                m_BinWriter.Write((uint)24);
-                m_BinWriter.Write(Convert.ToUInt32(FxId));
-                m_BinWriter.Write(Convert.ToUInt32(FunctionValue));
+                m_BinWriter.Write((uint)TpProtocolCommands.GetFunctionValues);
+                m_BinWriter.Write(FxId);
+                m_BinWriter.Write(FunctionValue);
 
                 bRet[1] = (uint)m_BinReader.ReadInt32();
 
@@ -1472,7 +1472,7 @@ namespace TouchPanel
 
 
             //Send the telegram
-            m_BinWriter.Write((uint)100);
+            m_BinWriter.Write((uint)TpProtocolCommands.GetMultiFunctionValues);
             int IdCalled = m_BinReader.ReadInt32();
 
             //Send the buffer - DataOfTelegram
@@ -1508,7 +1508,7 @@ namespace TouchPanel
                 string[] arrayDataOfTelegram = DataOfTelegram.Split('/');
                 string[] datainfo = arrayDataOfTelegram[0].Split(',');
                 uint funcid = Convert.ToUInt32(datainfo[1]);
-                string txtBoxToShow = (string)arrayDataOfTelegram[1];
+                string txtBoxToShow = arrayDataOfTelegram[1];
 
                 switch (datainfo[0])
                 {
@@ -1672,7 +1672,6 @@ namespace TouchPanel
             int i = 0;
             string DataBuffer;
             string[] SingleInfoToSearch;
-            int conutbuffer;
 
             // m_SourceObjCounterHigh is the index of the page's last object.
             for (i = 0; i <= m_SourceObjCounterHigh; i++)
@@ -1687,8 +1686,7 @@ namespace TouchPanel
 
                         if (SingleInfoToSearch[1] == FunctionID.ToString())
                         {
-                            conutbuffer = i;
-                            return conutbuffer;
+                            return i;
                         }
                     }
                 }
