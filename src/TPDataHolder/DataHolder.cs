@@ -41,13 +41,10 @@ namespace TPDataHolder
             this.m_log = Util.LogManager.GetLogger(this.GetType());
             this.m_GetFilesThread = RunGetConfigThread.GetInstance();
             this.m_localTouchConfigPresent = false;
-            System.Reflection.Assembly thisAssembly;
-            thisAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-            string str1 = thisAssembly.Location;
+            System.Reflection.Assembly thisAssembly = System.Reflection.Assembly.GetExecutingAssembly();
             // The default configuration path is "Conf\Touch.cfg" in the folder of the executing
             // assembly.
-            string str = thisAssembly.Location.Replace(thisAssembly.ManifestModule.Name, "") + "Conf\\Touch.cfg";
-            this.m_configurationFilename = str;
+            this.m_configurationFilename = thisAssembly.Location.Replace(thisAssembly.ManifestModule.Name, "") + "Conf\\Touch.cfg";
 
             if (_cDisp == null)
             {
@@ -715,9 +712,7 @@ namespace TPDataHolder
             // or a failed conversion sends nothing.
             try
             {
-            StateObject sob = null;
-
-            sob = StateHolder.Instance.GetStateObject(signal);
+            StateObject sob = StateHolder.Instance.GetStateObject(signal);
             //only react on target signals
             if (sob != null)
             {
@@ -843,36 +838,36 @@ namespace TPDataHolder
                             }
                         case "Touch_ValueSet":
                             {
-                                string signal2;
-                                string no;
+                                string functionId;
+                                string index;
                                 string parameterNumber;
                                 // Splits a "function,index,parameter" key into its three numbers.
                                 // For example, "7,2,5" sends function 7, index 2 and parameter 5.
                                 // The key needs at least two commas.
-                                signal2 = sob.Signal.Remove(sob.Signal.IndexOf(","), sob.Signal.Length - sob.Signal.IndexOf(","));
-                                no = sob.Signal.Remove(0, sob.Signal.IndexOf(",") + 1);
-                                no = no.Remove(no.LastIndexOf(","), no.Length - no.LastIndexOf(","));
+                                functionId = sob.Signal.Remove(sob.Signal.IndexOf(","), sob.Signal.Length - sob.Signal.IndexOf(","));
+                                index = sob.Signal.Remove(0, sob.Signal.IndexOf(",") + 1);
+                                index = index.Remove(index.LastIndexOf(","), index.Length - index.LastIndexOf(","));
                                 parameterNumber = sob.Signal.Remove(0, sob.Signal.LastIndexOf(",") + 1);
-                                TouchPanel.TcpConnection.Instance.CMD_SetParamValue(System.Convert.ToUInt32(signal2),
-                                                        System.Convert.ToUInt32(no),
+                                TouchPanel.TcpConnection.Instance.CMD_SetParamValue(System.Convert.ToUInt32(functionId),
+                                                        System.Convert.ToUInt32(index),
                                                         System.Convert.ToUInt32(parameterNumber),
                                                         (int)analinkValue);
                                 break;
                             }
                             case "Touch_ValueSetCarHeating":
                             {
-                                string signal2;
-                                string no;
+                                string functionId;
+                                string index;
                                 string parameterNumber;
                                 // Same three-field split as Touch_ValueSet. The car heating
                                 // parameters string is passed through unchanged.
-                                signal2 = sob.Signal.Remove(sob.Signal.IndexOf(","), sob.Signal.Length - sob.Signal.IndexOf(","));
-                                no = sob.Signal.Remove(0, sob.Signal.IndexOf(",") + 1);
-                                no = no.Remove(no.LastIndexOf(","), no.Length - no.LastIndexOf(","));
+                                functionId = sob.Signal.Remove(sob.Signal.IndexOf(","), sob.Signal.Length - sob.Signal.IndexOf(","));
+                                index = sob.Signal.Remove(0, sob.Signal.IndexOf(",") + 1);
+                                index = index.Remove(index.LastIndexOf(","), index.Length - index.LastIndexOf(","));
                                 parameterNumber = sob.Signal.Remove(0, sob.Signal.LastIndexOf(",") + 1);
                                 TouchPanel.TcpConnection.Instance.CMD_SetMultipleFunctionValue(
-                                    System.Convert.ToUInt32(signal2),
-                                    System.Convert.ToUInt32(no),
+                                    System.Convert.ToUInt32(functionId),
+                                    System.Convert.ToUInt32(index),
                                     System.Convert.ToUInt32(parameterNumber),
                                     carHeatingParameters);
                                 break;
@@ -896,20 +891,20 @@ namespace TPDataHolder
                                             if (StateHolder.Instance.DicStateObjects[sig1].DigitalState == StateDigital.ON)
                                             {
                                                 TouchPanel.TcpConnection.Instance.CMD_SetFunctionInput(
-                                                    System.Convert.ToUInt32(signal), System.Convert.ToUInt32(0), false);
+                                                    System.Convert.ToUInt32(signal), 0u, false);
                                                 TouchPanel.TcpConnection.Instance.CMD_SetFunctionInput(
-                                                    System.Convert.ToUInt32(signal), System.Convert.ToUInt32(1), false);
+                                                    System.Convert.ToUInt32(signal), 1u, false);
                                                 TouchPanel.TcpConnection.Instance.CMD_SetFunctionInput(
-                                                    System.Convert.ToUInt32(signal), System.Convert.ToUInt32(2), false);
+                                                    System.Convert.ToUInt32(signal), 2u, false);
                                             }
                                             else
                                             {
                                                 TouchPanel.TcpConnection.Instance.CMD_SetFunctionInput(
-                                                    System.Convert.ToUInt32(signal), System.Convert.ToUInt32(0), true);
+                                                    System.Convert.ToUInt32(signal), 0u, true);
                                                 TouchPanel.TcpConnection.Instance.CMD_SetFunctionInput(
-                                                    System.Convert.ToUInt32(signal), System.Convert.ToUInt32(1), false);
+                                                    System.Convert.ToUInt32(signal), 1u, false);
                                                 TouchPanel.TcpConnection.Instance.CMD_SetFunctionInput(
-                                                    System.Convert.ToUInt32(signal), System.Convert.ToUInt32(2), true);
+                                                    System.Convert.ToUInt32(signal), 2u, true);
                                             }
                                         }
                                         if (StateHolder.Instance.DicStateObjects.ContainsKey(sig1))
@@ -938,20 +933,20 @@ namespace TPDataHolder
                                             if (StateHolder.Instance.DicStateObjects[sig0].DigitalState == StateDigital.ON)
                                             {
                                                 TouchPanel.TcpConnection.Instance.CMD_SetFunctionInput(
-                                                    System.Convert.ToUInt32(signal), System.Convert.ToUInt32(0), false);
+                                                    System.Convert.ToUInt32(signal), 0u, false);
                                                 TouchPanel.TcpConnection.Instance.CMD_SetFunctionInput(
-                                                    System.Convert.ToUInt32(signal), System.Convert.ToUInt32(1), true);
+                                                    System.Convert.ToUInt32(signal), 1u, true);
                                                 TouchPanel.TcpConnection.Instance.CMD_SetFunctionInput(
-                                                    System.Convert.ToUInt32(signal), System.Convert.ToUInt32(2), true);
+                                                    System.Convert.ToUInt32(signal), 2u, true);
                                             }
                                             else
                                             {
                                                 TouchPanel.TcpConnection.Instance.CMD_SetFunctionInput(
-                                                    System.Convert.ToUInt32(signal), System.Convert.ToUInt32(0), false);
+                                                    System.Convert.ToUInt32(signal), 0u, false);
                                                 TouchPanel.TcpConnection.Instance.CMD_SetFunctionInput(
-                                                    System.Convert.ToUInt32(signal), System.Convert.ToUInt32(1), false);
+                                                    System.Convert.ToUInt32(signal), 1u, false);
                                                 TouchPanel.TcpConnection.Instance.CMD_SetFunctionInput(
-                                                    System.Convert.ToUInt32(signal), System.Convert.ToUInt32(2), false);
+                                                    System.Convert.ToUInt32(signal), 2u, false);
                                             }
                                         }
                                         if (StateHolder.Instance.DicStateObjects.ContainsKey(sig0))

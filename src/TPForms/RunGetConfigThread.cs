@@ -290,12 +290,12 @@ namespace TPForms
             if (m_StoredConfExists)
             {
                 //ConfigurationAlreadyPresent
-                ShowNewTestInFormLabel("Configuration Already present!");
+                ShowNewTextInFormLabel("Configuration Already present!");
                 ShowNewProgressInFormBar(10);
                 Thread.Sleep(500);
             
                 //GetTP_ConfKey
-                ShowNewTestInFormLabel("Checking Stored Configuration Version.");
+                ShowNewTextInFormLabel("Checking Stored Configuration Version.");
                 ShowNewProgressInFormBar(10);
                 AliveTelArr = TcpConnection.Instance.CMD_GetAliveTelegram();
                 // Index 1 of the alive telegram holds the controller's configuration key; the
@@ -306,20 +306,19 @@ namespace TPForms
                 if (TP_CfgKey != m_StoredConfigKey)
                 {
                     GET_CFG = true;
-                    ShowNewTestInFormLabel("Configuration Changed!");
+                    ShowNewTextInFormLabel("Configuration Changed!");
                     Thread.Sleep(500);
                
                     //HandleNewConfigHandle
-                    ShowNewTestInFormLabel("Getting the new Configuration.");
+                    ShowNewTextInFormLabel("Getting the new Configuration.");
                     ShowNewProgressInFormBar(10);
                     Thread.Sleep(500);
                 }
                 else
                 {
-                    ShowNewTestInFormLabel("Current Configuration ok.");//Writes on LabelText on Form
+                    ShowNewTextInFormLabel("Current Configuration ok.");//Writes on LabelText on Form
                     Thread.Sleep(500);
                     Assembly executingAssembly = Assembly.GetExecutingAssembly();
-                    string string_location = executingAssembly.Location;
                     // Strips the module file name from the assembly path to get its directory,
                     // e.g. C:\TP\tp.exe becomes C:\TP\ and the file path becomes
                     // C:\TP\Conf\Touch.cfg.
@@ -328,7 +327,7 @@ namespace TPForms
 
                     m_ConfigFilePath = TP_ConfigDirectory;
 
-                    ShowNewTestInFormLabel("Starting Touchpanel.");//Writes on LabelText on Form
+                    ShowNewTextInFormLabel("Starting Touchpanel.");//Writes on LabelText on Form
                     ShowNewProgressInFormBar(80);
                     Thread.Sleep(500);
                 }
@@ -337,7 +336,7 @@ namespace TPForms
             {
                 GET_CFG = true;
 
-                ShowNewTestInFormLabel("Getting Touchpanel configuration.");
+                ShowNewTextInFormLabel("Getting Touchpanel configuration.");
                 ShowNewProgressInFormBar(10);
                 Thread.Sleep(500);
             }
@@ -352,7 +351,6 @@ namespace TPForms
                 if (m_MgConfigDir != string.Empty)
                 {
                     Assembly executingAssembly = Assembly.GetExecutingAssembly();
-                    string string_location = executingAssembly.Location;
                     string ConfigDirectory = executingAssembly.Location.Replace(executingAssembly.ManifestModule.Name, "");
                     string TP_ConfigDirectory = ConfigDirectory + "Conf\\Touch.cfg";
 
@@ -363,14 +361,14 @@ namespace TPForms
                         // configuration just fetched.
                         AliveTelArr = TcpConnection.Instance.CMD_GetAliveTelegram();
                         TP_CfgKey = AliveTelArr[1];
-                        ShowNewTestInFormLabel("Configuration uploaded ok.");//Writes on LabelText on Form
+                        ShowNewTextInFormLabel("Configuration uploaded ok.");//Writes on LabelText on Form
                         ShowNewProgressInFormBar(50);
                         m_ConfigFilePath = TP_ConfigDirectory;
                         Thread.Sleep(200);
 
                         //Store the new configcfg key
 
-                        ShowNewTestInFormLabel("Storing new configuration key.");
+                        ShowNewTextInFormLabel("Storing new configuration key.");
                         ShowNewProgressInFormBar(10);
                         // The key is stored only after the file download succeeded, so a failed
                         // download leaves the old key and forces another attempt next start.
@@ -383,7 +381,7 @@ namespace TPForms
                         Thread.Sleep(100);
 
 
-                        ShowNewTestInFormLabel("Parsing the configuration file.");//Writes on LabelText on Form
+                        ShowNewTextInFormLabel("Parsing the configuration file.");//Writes on LabelText on Form
                         // Progress values look like increments within a stage; 0 resets the bar
                         // before the parsing stage.
                         ShowNewProgressInFormBar(0);
@@ -391,13 +389,13 @@ namespace TPForms
                         Thread.Sleep(200);
 
 
-                        ShowNewTestInFormLabel("Please wait.");
+                        ShowNewTextInFormLabel("Please wait.");
                         ShowNewProgressInFormBar(90);
                     }
                     else
                     {
                         abort = true;
-                        ShowNewTestInFormLabel("ERROR: Did not get the Configuration!");//Writes on LabelText on Form
+                        ShowNewTextInFormLabel("ERROR: Did not get the Configuration!");//Writes on LabelText on Form
                         ShowNewProgressInFormBar(100);
 
                     }
@@ -444,7 +442,7 @@ namespace TPForms
 
 
             ShowNewProgressInFormBar(0);
-            ShowNewTestInFormLabel(string.Format("Getting {0} Files.", m_GraphicFilesToGet.Count.ToString()));
+            ShowNewTextInFormLabel(string.Format("Getting {0} Files.", m_GraphicFilesToGet.Count.ToString()));
             Thread.Sleep(200);
 
             TcpConnection tcpInstance = TcpConnection.Instance;
@@ -459,7 +457,7 @@ namespace TPForms
                     // whole.
                     currFileName = strSplit[strSplit.Length - 1];
 
-                    ShowNewTestInFormLabel(string.Format("Getting File: {0}", currFileName));
+                    ShowNewTextInFormLabel(string.Format("Getting File: {0}", currFileName));
                     ShowNewProgressInFormBar(20);
 
                     //ConfigDirectory
@@ -487,14 +485,13 @@ namespace TPForms
                 catch
                 {
                     ShowNewProgressInFormBar(0);
-                    ShowNewTestInFormLabel("Getting Files Failed!");
+                    ShowNewTextInFormLabel("Getting Files Failed!");
                     Thread.Sleep(2000);
                     // Any exception restarts the application: a new copy of this executable is
                     // started and the current process is killed, so break is never reached.
                     Process thisprocess = Process.GetCurrentProcess();
                     Assembly executingAssembly = Assembly.GetExecutingAssembly();
-                    string string_location = executingAssembly.Location;
-                    Process.Start(string_location);
+                    Process.Start(executingAssembly.Location);
                     thisprocess.Kill();
                     break;
                 }
@@ -506,9 +503,9 @@ namespace TPForms
         #endregion
 
 
-        #region ShowNewTestInFormLabel
+        #region ShowNewTextInFormLabel
 
-        void ShowNewTestInFormLabel(string NewFormText)
+        void ShowNewTextInFormLabel(string NewFormText)
         {
             // Invoke marshals the update to the dialog's UI thread, which owns the label; it
             // blocks until the UI thread has run it.
