@@ -586,9 +586,7 @@ namespace MGConfig
                             case "TargetSignal":
                                 if (lineToParse.Length == 2)
                                 {
-                                    // The property name TargetSigal is used as declared in the
-                                    // object class.
-                                    mgObject.TargetSigal = lineToParse[1];
+                                    mgObject.TargetSignal = lineToParse[1];
                                 }
                                 else
                                 {

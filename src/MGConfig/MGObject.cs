@@ -17,7 +17,7 @@ namespace MGConfig
         private int m_flashColor;
         private string m_font = String.Empty;
         private string m_text = String.Empty;
-        private string m_targetSigal = String.Empty;
+        private string m_targetSignal = String.Empty;
         private int m_targetPage;
         private string m_sourceSignal = String.Empty;
         private string m_onText = String.Empty;
@@ -95,10 +95,10 @@ namespace MGConfig
             set { m_text = value; }
         }
 
-        public string TargetSigal
+        public string TargetSignal
         {
-            get { return m_targetSigal; }
-            set { m_targetSigal = value; }
+            get { return m_targetSignal; }
+            set { m_targetSignal = value; }
         }
 
         public int TargetPage

@@ -282,12 +282,12 @@ namespace TPDataHolder
                                             TouchPanel.TcpConnection.Instance.AddSourceSignalToList(sob.Signal);
                                         }
                                         string targetSignal = "0";
-                                        if (lo.TargetSigal != "")
+                                        if (lo.TargetSignal != "")
                                         {
                                             // Expects at least three comma-separated fields. Field
                                             // 1 is the function id and field 2 is the sub-element.
                                             // For example, "5,12,3" gives fx 12 and sub-element 3.
-                                            string[] targetValues = lo.TargetSigal.Split(',');
+                                            string[] targetValues = lo.TargetSignal.Split(',');
                                             targetSignal = targetValues[1];
                                             iTargetSignalFxID = System.Convert.ToUInt32(targetValues[1], 10);
                                             iTargetSignalFxID = iTargetSignalFxID + fxIdOffsetValue;
@@ -377,12 +377,12 @@ namespace TPDataHolder
                                 case "Touch_SignalButton":
                                     {
                                         string targetParameterString = "0";
-                                        if (lo.TargetSigal != "")
+                                        if (lo.TargetSignal != "")
                                         {
                                             // Strips the first and last comma fields, leaving the
                                             // middle part. For example, "1,12,0" becomes "12". The
                                             // string must contain at least two commas.
-                                            targetParameterString = lo.TargetSigal.Remove(0, lo.TargetSigal.IndexOf(",") + 1);
+                                            targetParameterString = lo.TargetSignal.Remove(0, lo.TargetSignal.IndexOf(",") + 1);
                                             targetParameterString = targetParameterString.Remove(targetParameterString.LastIndexOf(","), targetParameterString.Length - targetParameterString.LastIndexOf(","));
                                         }
                                         StateObject sob = StateHolder.Instance.GetStateObject(targetParameterString);
@@ -435,9 +435,9 @@ namespace TPDataHolder
                                 case "Touch_SignalButtonON":
                                     {
                                         string targetParameterString = "0";
-                                        if (lo.TargetSigal != "")
+                                        if (lo.TargetSignal != "")
                                         {
-                                            targetParameterString = lo.TargetSigal.Remove(0, lo.TargetSigal.IndexOf(",") + 1);
+                                            targetParameterString = lo.TargetSignal.Remove(0, lo.TargetSignal.IndexOf(",") + 1);
                                             targetParameterString = targetParameterString.Remove(targetParameterString.LastIndexOf(","), targetParameterString.Length - targetParameterString.LastIndexOf(","));
                                         }
                                         StateObject sob = StateHolder.Instance.GetStateObject(targetParameterString);
@@ -457,9 +457,9 @@ namespace TPDataHolder
                                 case "Touch_SignalButtonOFF":
                                     {
                                         string targetParameterString = "0";
-                                        if (lo.TargetSigal != "")
+                                        if (lo.TargetSignal != "")
                                         {
-                                            targetParameterString = lo.TargetSigal.Remove(0, lo.TargetSigal.IndexOf(",") + 1);
+                                            targetParameterString = lo.TargetSignal.Remove(0, lo.TargetSignal.IndexOf(",") + 1);
                                             targetParameterString = targetParameterString.Remove(targetParameterString.LastIndexOf(","), targetParameterString.Length - targetParameterString.LastIndexOf(","));
                                         }
                                         StateObject sob = StateHolder.Instance.GetStateObject(targetParameterString);

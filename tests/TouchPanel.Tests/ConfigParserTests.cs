@@ -79,7 +79,7 @@ PageName=Settings
             Assert.False(label.FlashOff);
             // DataHolder tells a missing image or target from a given one by String.Empty (page backgrounds too).
             Assert.Equal(String.Empty, label.ImagePath);
-            Assert.Equal(String.Empty, label.TargetSigal);
+            Assert.Equal(String.Empty, label.TargetSignal);
 
             MGObject valueSet = home.LstObjects[1];
             Assert.Equal("31,0,1", valueSet.AdjustTarget);
