@@ -171,7 +171,7 @@ namespace TouchPanelPC
                 m_MgCommTimeOutTimer.Change(3000, -1);
 
 
-                Byte[] receiveBytes = (Byte[])m_WaitForMgUdpData.Receive(ref m_MgIpEndPoint);
+                Byte[] receiveBytes = m_WaitForMgUdpData.Receive(ref m_MgIpEndPoint);
                 string message = Encoding.Default.GetString(receiveBytes, 0, receiveBytes.Length);
 
                 //Search if the MG have sent TouchScreen identification
@@ -919,7 +919,7 @@ namespace TouchPanelPC
                 m_TlgrInProgress = true;
             }
             try {
-                m_BinWriter.Write((UInt32)TEL_ID.CLOSE);
+                m_BinWriter.Write((UInt32)TpProtocolCommands.Close);
                 rc = m_BinReader.ReadBoolean();
             }
             catch {
@@ -943,12 +943,12 @@ namespace TouchPanelPC
                 m_TlgrInProgress = true;
             }
             try {
-                m_BinWriter.Write((UInt32)TEL_ID.GET_SYS_TIME);
+                m_BinWriter.Write((UInt32)TpProtocolCommands.GetSysTime);
 
                 int Year = m_BinReader.ReadInt32();
                 int Month = m_BinReader.ReadInt32();
 
-                int test1 = m_BinReader.ReadInt32();
+                int WeekDay = m_BinReader.ReadInt32();
 
                 int Day = m_BinReader.ReadInt32();
                 int Hour = m_BinReader.ReadInt32();
@@ -985,7 +985,7 @@ namespace TouchPanelPC
             }
 
             try {
-                m_BinWriter.Write((UInt32)TEL_ID.GET_ALIVE_TLGR);
+                m_BinWriter.Write((UInt32)TpProtocolCommands.GetTsAliveData);
 
                 ReturnValue[1] = m_BinReader.ReadUInt32();
             }
@@ -1016,7 +1016,7 @@ namespace TouchPanelPC
             DownloadFileInProgress = true;
 
             try {
-                m_BinWriter.Write((UInt32)TEL_ID.GET_CONFIG_DIR);
+                m_BinWriter.Write((UInt32)TpProtocolCommands.GetConfigDir);
                 ReturnString = m_BinReader.ReadString();
             }
             catch {
@@ -1054,10 +1054,10 @@ namespace TouchPanelPC
 
             try {
                 // Send info
-                m_BinWriter.Write((UInt32)TEL_ID.GET_TOUCHPANEL_FILE);
+                m_BinWriter.Write((UInt32)TpProtocolCommands.GetTpFile);
 
                 UInt32 returnVal = m_BinReader.ReadUInt32();
-                if (returnVal != (uint)TEL_ID.GET_TOUCHPANEL_FILE) {
+                if (returnVal != (uint)TpProtocolCommands.GetTpFile) {
                     FileSize = 0;
                 }
 
@@ -1122,7 +1122,7 @@ namespace TouchPanelPC
 
             try {
                 // Send info
-                m_BinWriter.Write((UInt32)TEL_ID.GET_PARAM_VALUE);
+                m_BinWriter.Write((UInt32)TpProtocolCommands.GetParamValue);
                 m_BinWriter.Write(FxId);
                 m_BinWriter.Write(ParamNr);
                 m_BinWriter.Write(ParamIndex);
@@ -1163,7 +1163,7 @@ namespace TouchPanelPC
             }
 
             try {
-                m_BinWriter.Write((UInt32)TEL_ID.SET_PARAM_VALUE);
+                m_BinWriter.Write((UInt32)TpProtocolCommands.SetParamValue);
 
                 //Prepare parameters
                 m_BinWriter.Write(FxId);
@@ -1208,7 +1208,7 @@ namespace TouchPanelPC
             }
 
             try {
-                m_BinWriter.Write((UInt32)TEL_ID.GET_FUNCTION_STATE);
+                m_BinWriter.Write((UInt32)TpProtocolCommands.GetFunctionState);
                 m_BinWriter.Write(FxId);
 
                 rc = m_BinReader.ReadBoolean();
@@ -1250,7 +1250,7 @@ namespace TouchPanelPC
             }
 
             try {
-                m_BinWriter.Write((UInt32)TEL_ID.SET_FX_INPUT);
+                m_BinWriter.Write((UInt32)TpProtocolCommands.SetFunctionInput);
 
                 //Prepare Parameters
                 m_BinWriter.Write(FxId);
@@ -1304,7 +1304,7 @@ namespace TouchPanelPC
             }
             try {
 
-                m_BinWriter.Write((UInt32)TEL_ID.GET_FUNCTION_VALUES);
+                m_BinWriter.Write((UInt32)TpProtocolCommands.GetFunctionValues);
                 m_BinWriter.Write(FxId);
                 m_BinWriter.Write(FunctionValue);
 
