@@ -42,7 +42,7 @@ namespace Common
 
         public CustomDispatchedMessage(
             CustomMessageActions action)
-            : this(action, (object)null)
+            : this(action, null)
         {
         }
 

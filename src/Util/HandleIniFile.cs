@@ -45,10 +45,10 @@ namespace Util
         {
             bool FoundIt = false;
 
-            Assembly str = Assembly.GetExecutingAssembly();
+            Assembly assembly = Assembly.GetExecutingAssembly();
 
-            AppLocation = str.Location;
-            string newLocation = str.Location.Replace(str.ManifestModule.Name, "") + @"Conf\Touch.ini";
+            AppLocation = assembly.Location;
+            string newLocation = assembly.Location.Replace(assembly.ManifestModule.Name, "") + @"Conf\Touch.ini";
      
 
             if (File.Exists(newLocation))
@@ -63,16 +63,16 @@ namespace Util
         /// </summary>
         public int GetInfoFromIniFile(bool GetPortNr)
         {
-            int LstPortIP=0;
-            uint LstCmdKey = 0;
+            int LstPortNr=0;
+            uint LstCfgKey = 0;
             try
             {
 
  
-                Assembly str = Assembly.GetExecutingAssembly();
+                Assembly assembly = Assembly.GetExecutingAssembly();
 
-                AppLocation = str.Location;
-                string    newLocation = str.Location.Replace(str.ManifestModule.Name, "") + @"Conf\Touch.ini";
+                AppLocation = assembly.Location;
+                string    newLocation = assembly.Location.Replace(assembly.ManifestModule.Name, "") + @"Conf\Touch.ini";
                 using (StreamReader fTouchIni = File.OpenText(newLocation))
                 {
                     string PortNr, CfgKey;
@@ -91,7 +91,7 @@ namespace Util
                             PortNr = PortNr.Remove(0, posFind = posFind + 1);
                             // Decimal, e.g. LastPortNr=5001 gives 5001; a non-number throws and
                             // resets both values to 0.
-                            LstPortIP = Convert.ToInt32(PortNr, 10);
+                            LstPortNr = Convert.ToInt32(PortNr, 10);
                         }
                         if ((CfgKey != null) && (CfgKey.StartsWith("LastCfgKey=")))
                         {
@@ -100,35 +100,29 @@ namespace Util
                             // Hex, e.g. LastCfgKey=1A2B gives 0x1A2B. Keys above int.MaxValue come
                             // back negative from the int return, and GetLastConfigKey casts them
                             // back to the same uint.
-                            LstCmdKey = Convert.ToUInt32(CfgKey, 16);
+                            LstCfgKey = Convert.ToUInt32(CfgKey, 16);
                         }
                     }
                 }
             }
             catch
             {
-                LstPortIP = 0;
-                LstCmdKey = 0;
+                LstPortNr = 0;
+                LstCfgKey = 0;
             }
             if (GetPortNr)
-                return LstPortIP;
-            return (int)LstCmdKey ;
+                return LstPortNr;
+            return (int)LstCfgKey ;
            
         }
 
         public int GetLastPortNumber()
         {
-            int LstPortNr = 0;
-
-            LstPortNr =  GetInfoFromIniFile(true);
-            return LstPortNr;
+            return GetInfoFromIniFile(true);
         }
         public uint GetLastConfigKey()
         {
-            uint LstCmdKey = 0;
-
-            LstCmdKey = (uint)GetInfoFromIniFile(false);
-            return LstCmdKey;
+            return (uint)GetInfoFromIniFile(false);
         }
 
         public void StoreNewIniFileInfo(bool StorePortNr, int NewPortNr, uint NewCfgKey)
@@ -139,10 +133,10 @@ namespace Util
             string TempLine1OrLine2 = string.Empty;
             string TempLine2=string.Empty; 
 
-            Assembly str = Assembly.GetExecutingAssembly();
+            Assembly assembly = Assembly.GetExecutingAssembly();
 
-            AppLocation = str.Location;
-            string newLocation = str.Location.Replace(str.ManifestModule.Name, "") + @"Conf\Touch.ini";
+            AppLocation = assembly.Location;
+            string newLocation = assembly.Location.Replace(assembly.ManifestModule.Name, "") + @"Conf\Touch.ini";
 
             try
             {
@@ -183,9 +177,9 @@ namespace Util
 
         public void DeleteIniFile()
         {
-            Assembly str = Assembly.GetExecutingAssembly();
-            AppLocation = str.Location;
-            string newLocation = str.Location.Replace(str.ManifestModule.Name, "") + @"Conf\Touch.ini";
+            Assembly assembly = Assembly.GetExecutingAssembly();
+            AppLocation = assembly.Location;
+            string newLocation = assembly.Location.Replace(assembly.ManifestModule.Name, "") + @"Conf\Touch.ini";
 
             try
             {

@@ -1,8 +1,8 @@
 namespace ZalleRix
 {
     /// <summary>
-    /// The second part of StateObject; Signal, the key StateHolder uses, is the property in the
-    /// first.
+    /// The part of StateObject that holds ControlType; Signal, the key StateHolder uses, is the
+    /// property in StateObject.cs.
     /// </summary>
     public partial class StateObject
     {

@@ -12,7 +12,7 @@ namespace ZalleRix
         /// change state event handler
         /// ChangeStateEventHandler
         /// </summary>
-        public delegate void ChangeStateEventHandler(string signal,string m_parNumb, StateDigital digitalState, double analinkValue,string carHeatingValue);
+        public delegate void ChangeStateEventHandler(string signal,string parNumb, StateDigital digitalState, double analinkValue,string carHeatingValue);
         public event ChangeStateEventHandler stateChanged;
 
         private string m_signal;
