@@ -47,7 +47,8 @@ namespace TouchPanel.Tests
                 PanelRun.Key("Return");
                 run.Window("Confirmation", 30);
                 Assert.NotNull(PanelRun.FindWindow("Sample"));
-                PanelRun.Key("space");
+                // The button is clicked: a key can reach the search before the confirmation has the focus.
+                PanelRun.Click(PanelRun.FindWindow("Yes"), 10, 10);
 
                 run.Window(PageForm, 90);
                 Assert.Equal(new[] { "LastPortNr=" + run.Port, "LastCfgKey=" + run.ControllerKey().ToString("X") },
@@ -90,8 +91,7 @@ namespace TouchPanel.Tests
                 PanelRun.Type(run.Port.ToString());
                 PanelRun.Key("Return");
                 run.Window("Confirmation", 30);
-                PanelRun.Key("Tab");
-                PanelRun.Key("space");
+                PanelRun.Click(PanelRun.FindWindow("NO( \\[[0-9]+\\])?"), 10, 10);
                 PanelRun.WaitFor(() => PanelRun.FindWindow("Confirmation") == null, 10, "the confirmation to close");
                 run.Window(Search, 10);
                 PanelRun.Key("Escape");
